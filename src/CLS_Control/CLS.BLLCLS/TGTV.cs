@@ -1,0 +1,38 @@
+using System;
+using DALCLS;
+using DALCLS.DataAdapter;
+namespace BLLCLS
+{
+    public class TGTV:IController
+    {
+        protected TGTVAdapter objTGTVAdapter = new TGTVAdapter();
+        #region IController Members
+
+        public void Add()
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
+        public void Remove()
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
+        public void Update()
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
+        public System.Data.DataTable GetData()
+        {
+            return objTGTVAdapter.GetData();
+        }
+
+        public System.Data.DataTable GetDataBy(object filter)
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
+        #endregion
+    }
+}

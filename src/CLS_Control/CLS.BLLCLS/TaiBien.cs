@@ -1,0 +1,38 @@
+using System;
+using DALCLS;
+using DALCLS.DataAdapter;
+namespace BLLCLS
+{
+    public class TaiBien:IController
+    {
+        protected TaiBienAdapter objTaiBienAdapter = new TaiBienAdapter();
+        #region IController Members
+
+        public void Add()
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
+        public void Remove()
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
+        public void Update()
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
+        public System.Data.DataTable GetData()
+        {
+            return objTaiBienAdapter.GetData();
+        }
+
+        public System.Data.DataTable GetDataBy(object filter)
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
+        #endregion
+    }
+}
