@@ -1,0 +1,36 @@
+using System;
+using System.IO;
+using DALCLS;
+using Npgsql;
+using Xunit;
+
+namespace BLLCLS.Tests
+{
+    // Makes a fresh database for the run on the server that CLS_CONNECTION names, loads schema.sql,
+    // calls the adapters' CreateTable() members, and points CLS_CONNECTION at it.
+    public class DatabaseFixture : IDisposable
+    {
+        private readonly string server = Environment.GetEnvironmentVariable("CLS_CONNECTION");
+        private readonly string database = "bllcls_test_" + Guid.NewGuid().ToString("N");
+
+        public DatabaseFixture()
+        {
+            DataProvider.ExecuteNonQuery("CREATE DATABASE " + database);
+            NpgsqlConnectionStringBuilder builder = new NpgsqlConnectionStringBuilder(server);
+            builder.Database = database;
+            Environment.SetEnvironmentVariable("CLS_CONNECTION", builder.ConnectionString);
+            DataProvider.ExecuteNonQuery(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "schema.sql")));
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("CLS_CONNECTION", server);
+            DataProvider.ExecuteNonQuery("DROP DATABASE " + database + " WITH (FORCE)");
+        }
+    }
+
+    [CollectionDefinition("Database")]
+    public class DatabaseCollection : ICollectionFixture<DatabaseFixture>
+    {
+    }
+}
