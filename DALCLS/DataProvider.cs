@@ -4,8 +4,8 @@ using Npgsql;
 
 namespace DALCLS
 {
-    // The one place that opens connections and runs SQL. Values go in as positional parameters ($1, $2, ...);
-    // each call also runs on a caller's NpgsqlConnection or NpgsqlTransaction.
+    // The one place that opens connections and runs SQL. Values go in as positional parameters ($1, $2, ...).
+    // Each call runs on its own connection, or on the caller's NpgsqlConnection or NpgsqlTransaction.
     public static class DataProvider
     {
         public static NpgsqlConnection OpenConnection()
@@ -15,40 +15,46 @@ namespace DALCLS
             return conn;
         }
 
-        private static NpgsqlCommand CreateCommand(NpgsqlConnection conn, NpgsqlTransaction tran, string sql, object[] values)
+        // Runs the command on conn, or on a connection of its own where conn is null.
+        private static T Run<T>(NpgsqlConnection conn, NpgsqlTransaction tran, string sql, object[] values, Func<NpgsqlCommand, T> execute)
         {
-            NpgsqlCommand cmd = new NpgsqlCommand(sql, conn, tran);
-            foreach (object value in values)
+            if (conn == null)
             {
-                cmd.Parameters.Add(new NpgsqlParameter { Value = value ?? DBNull.Value });
+                using (NpgsqlConnection own = OpenConnection())
+                {
+                    return Run(own, null, sql, values, execute);
+                }
             }
-            return cmd;
+            using (NpgsqlCommand cmd = new NpgsqlCommand(sql, conn, tran))
+            {
+                foreach (object value in values)
+                {
+                    cmd.Parameters.Add(new NpgsqlParameter { Value = value ?? DBNull.Value });
+                }
+                return execute(cmd);
+            }
         }
 
         #region Table
 
         public static DataTable GetTable(string sql, params object[] values)
         {
-            using (NpgsqlConnection conn = OpenConnection())
-            {
-                return GetTable(conn, sql, values);
-            }
+            return Run(null, null, sql, values, Fill);
         }
 
         public static DataTable GetTable(NpgsqlConnection conn, string sql, params object[] values)
         {
-            return Fill(CreateCommand(conn, null, sql, values));
+            return Run(conn, null, sql, values, Fill);
         }
 
         public static DataTable GetTable(NpgsqlTransaction tran, string sql, params object[] values)
         {
-            return Fill(CreateCommand(tran.Connection, tran, sql, values));
+            return Run(tran.Connection, tran, sql, values, Fill);
         }
 
         private static DataTable Fill(NpgsqlCommand cmd)
         {
             DataTable dt = new DataTable();
-            using (cmd)
             using (NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(cmd))
             {
                 adapter.Fill(dt);
@@ -60,6 +66,7 @@ namespace DALCLS
 
         #region Row
 
+        // The first row; null where there is none.
         public static DataRow GetRow(string sql, params object[] values)
         {
             return FirstRow(GetTable(sql, values));
@@ -87,29 +94,23 @@ namespace DALCLS
         // The first column of the first row; null where there is no row or the value is NULL.
         public static object GetScalar(string sql, params object[] values)
         {
-            using (NpgsqlConnection conn = OpenConnection())
-            {
-                return GetScalar(conn, sql, values);
-            }
+            return Run(null, null, sql, values, Scalar);
         }
 
         public static object GetScalar(NpgsqlConnection conn, string sql, params object[] values)
         {
-            return Scalar(CreateCommand(conn, null, sql, values));
+            return Run(conn, null, sql, values, Scalar);
         }
 
         public static object GetScalar(NpgsqlTransaction tran, string sql, params object[] values)
         {
-            return Scalar(CreateCommand(tran.Connection, tran, sql, values));
+            return Run(tran.Connection, tran, sql, values, Scalar);
         }
 
         private static object Scalar(NpgsqlCommand cmd)
         {
-            using (cmd)
-            {
-                object value = cmd.ExecuteScalar();
-                return value == DBNull.Value ? null : value;
-            }
+            object value = cmd.ExecuteScalar();
+            return value == DBNull.Value ? null : value;
         }
 
         #endregion
@@ -119,26 +120,22 @@ namespace DALCLS
         // Returns the number of rows affected.
         public static int ExecuteNonQuery(string sql, params object[] values)
         {
-            using (NpgsqlConnection conn = OpenConnection())
-            {
-                return ExecuteNonQuery(conn, sql, values);
-            }
+            return Run(null, null, sql, values, NonQuery);
         }
 
         public static int ExecuteNonQuery(NpgsqlConnection conn, string sql, params object[] values)
         {
-            using (NpgsqlCommand cmd = CreateCommand(conn, null, sql, values))
-            {
-                return cmd.ExecuteNonQuery();
-            }
+            return Run(conn, null, sql, values, NonQuery);
         }
 
         public static int ExecuteNonQuery(NpgsqlTransaction tran, string sql, params object[] values)
         {
-            using (NpgsqlCommand cmd = CreateCommand(tran.Connection, tran, sql, values))
-            {
-                return cmd.ExecuteNonQuery();
-            }
+            return Run(tran.Connection, tran, sql, values, NonQuery);
+        }
+
+        private static int NonQuery(NpgsqlCommand cmd)
+        {
+            return cmd.ExecuteNonQuery();
         }
 
         #endregion
