@@ -15,6 +15,19 @@ namespace DALCLS
             return conn;
         }
 
+        // A table or column name that a caller passes, quoted as an identifier.
+        public static string QuoteName(string name)
+        {
+            return "\"" + name.Replace("\"", "\"\"") + "\"";
+        }
+
+        // The next code after the highest numeric code of table.column that starts with prefix: "BT" gives BT001, then BT002.
+        public static string NextCode(string table, string column, string prefix)
+        {
+            return (string)GetScalar("SELECT $1 || lpad(CAST(COALESCE(MAX(CAST(substr(" + column + ", length($1) + 1) AS integer)), 0) + 1 AS text), 3, '0')"
+                + " FROM " + table + " WHERE " + column + " ~ ('^' || $1 || '[0-9]+$')", prefix);
+        }
+
         // Runs the command on conn, or on a connection of its own where conn is null.
         private static T Run<T>(NpgsqlConnection conn, NpgsqlTransaction tran, string sql, object[] values, Func<NpgsqlCommand, T> execute)
         {

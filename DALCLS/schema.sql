@@ -119,3 +119,225 @@ CREATE TABLE IF NOT EXISTS tebaotucung (
     namkt text,
     PRIMARY KEY (mabn, makb, macls, ngaykcb)
 );
+
+-- Catalogs: units of measure, contract units, patient categories, films, stores, kinds of surgery,
+-- methods of anaesthesia, anaesthesia times, complications.
+CREATE TABLE IF NOT EXISTS dmdvt (
+    madvt text PRIMARY KEY,
+    tendvt text
+);
+
+CREATE TABLE IF NOT EXISTS dmdonvihd (
+    madvhd text PRIMARY KEY,
+    tendvhd text,
+    password text
+);
+
+-- bhyt: the share that health insurance pays for the category, in percent.
+CREATE TABLE IF NOT EXISTS dmdoituong (
+    madt text PRIMARY KEY,
+    tendt text,
+    bhyt numeric NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS dmphim (
+    maphim text PRIMARY KEY,
+    tenphim text,
+    kichthuoc text
+);
+
+CREATE TABLE IF NOT EXISTS dmkhoql (
+    makho text PRIMARY KEY,
+    tenkho text,
+    maloai text
+);
+
+CREATE TABLE IF NOT EXISTS dmloaipt (
+    maloai text PRIMARY KEY,
+    tenloai text
+);
+
+CREATE TABLE IF NOT EXISTS dmppvc (
+    mappvc text PRIMARY KEY,
+    tenppvc text
+);
+
+CREATE TABLE IF NOT EXISTS dmtgtv (
+    matgtv text PRIMARY KEY,
+    tentgtv text
+);
+
+CREATE TABLE IF NOT EXISTS dmtaibien (
+    matb text PRIMARY KEY,
+    tentb text
+);
+
+-- ICD-10: chapters, groups, codes, and the codes each staff member keeps at hand.
+CREATE TABLE IF NOT EXISTS dmchuongicd (
+    machuong text PRIMARY KEY,
+    tenchuong text
+);
+
+CREATE TABLE IF NOT EXISTS dmnhomicd (
+    manhom text PRIMARY KEY,
+    tennhom text,
+    machuong text
+);
+
+CREATE TABLE IF NOT EXISTS dmicd (
+    maicd text PRIMARY KEY,
+    tenicd text,
+    manhom text
+);
+
+CREATE TABLE IF NOT EXISTS icdchon (
+    manv text NOT NULL,
+    maicd text NOT NULL,
+    PRIMARY KEY (manv, maicd)
+);
+
+-- Kinds of paraclinical service; diengiai groups them (HA imaging, XN laboratory, CN functional).
+CREATE TABLE IF NOT EXISTS dmloaicls (
+    maloai text PRIMARY KEY,
+    tenloai text,
+    tenphieukq text,
+    loaimau text,
+    makho text,
+    diengiai text
+);
+
+-- Paraclinical services.
+CREATE TABLE IF NOT EXISTS dmcls (
+    macls text PRIMARY KEY,
+    tencls text,
+    maloai text,
+    pttt boolean NOT NULL DEFAULT false
+);
+
+-- The services that a unit, room and workstation perform.
+CREATE TABLE IF NOT EXISTS cauhinhcls (
+    madv text NOT NULL,
+    maphong text NOT NULL,
+    tenmay text NOT NULL,
+    macls text NOT NULL,
+    PRIMARY KEY (madv, maphong, tenmay, macls)
+);
+
+-- Staff. duockham: '1' where the staff member may examine; khoa: the account is locked, for lydokhoa.
+CREATE TABLE IF NOT EXISTS dmnhanvien (
+    manv text PRIMARY KEY,
+    holot text,
+    ten text,
+    taikhoan text UNIQUE,
+    matkhau text,
+    loainv text,
+    macchn text,
+    madv text,
+    duockham text NOT NULL DEFAULT '0',
+    khoa boolean NOT NULL DEFAULT false,
+    lydokhoa text,
+    nghiviec boolean NOT NULL DEFAULT false,
+    admin boolean NOT NULL DEFAULT false,
+    thuchienha boolean NOT NULL DEFAULT false,
+    thuchienxn boolean NOT NULL DEFAULT false,
+    camthuchien boolean NOT NULL DEFAULT false,
+    pttt boolean NOT NULL DEFAULT false,
+    mamay text
+);
+
+-- The hours of the day in which a staff member may not examine.
+CREATE TABLE IF NOT EXISTS cauhinhkhoakham (
+    manv text NOT NULL,
+    tugio integer NOT NULL,
+    tuphut integer NOT NULL,
+    dengio integer NOT NULL,
+    denphut integer NOT NULL,
+    PRIMARY KEY (manv, tugio, tuphut, dengio, denphut)
+);
+
+-- Groups that perform imaging, the services of each, and the most a staff member does of them a day.
+CREATE TABLE IF NOT EXISTS dmnhomthuchienha (
+    manhom text PRIMARY KEY,
+    tennhom text,
+    toida numeric NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS dmnhomthuchienhact (
+    manhom text NOT NULL,
+    macls text NOT NULL,
+    PRIMARY KEY (manhom, macls)
+);
+
+-- Description templates of pathology findings, as a tree (macha) in the order stt; xoa marks a removed one.
+CREATE TABLE IF NOT EXISTS dmmotabenhly (
+    mamt text PRIMARY KEY,
+    tenmt text,
+    macha text,
+    stt numeric NOT NULL DEFAULT 0,
+    diengiai1 text,
+    xoa boolean NOT NULL DEFAULT false
+);
+
+-- Drugs and supplies; cophim is the film size of a film, loaiphim its kind, khochan the store that keeps it.
+CREATE TABLE IF NOT EXISTS dmthuoc (
+    mahh text PRIMARY KEY,
+    tenhh text,
+    dvt text,
+    khochan text,
+    cophim text,
+    loaiphim text
+);
+
+-- The drugs and supplies that a service uses.
+CREATE TABLE IF NOT EXISTS clsthuoc (
+    macls text NOT NULL,
+    mahh text NOT NULL,
+    soluong numeric NOT NULL DEFAULT 0,
+    PRIMARY KEY (macls, mahh)
+);
+
+-- Laboratory stock of a period and store.
+CREATE TABLE IF NOT EXISTS pstonkhoxn (
+    thangkt text NOT NULL,
+    namkt text NOT NULL,
+    makho text NOT NULL,
+    mahh text NOT NULL,
+    tondau numeric NOT NULL DEFAULT 0,
+    nhap numeric NOT NULL DEFAULT 0,
+    xuat numeric NOT NULL DEFAULT 0,
+    toncuoi numeric NOT NULL DEFAULT 0,
+    PRIMARY KEY (thangkt, namkt, makho, mahh)
+);
+
+-- Requests of paraclinical services in a visit; madt is the patient category that pays.
+CREATE TABLE IF NOT EXISTS chidinhcls (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    macls text NOT NULL,
+    ngaykcb timestamp NOT NULL,
+    madt text,
+    PRIMARY KEY (mabn, makb, macls, ngaykcb)
+);
+
+-- Imaging examinations of a visit; manv_th is who performed it.
+CREATE TABLE IF NOT EXISTS pskhamha (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    macls text NOT NULL,
+    ngaykcb timestamp NOT NULL,
+    manv_th text,
+    thangkt text,
+    namkt text,
+    PRIMARY KEY (mabn, makb, macls, ngaykcb)
+);
+
+-- Biopsies of a visit and who performed them.
+CREATE TABLE IF NOT EXISTS sinhthiet (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    macls text NOT NULL,
+    ngaykcb timestamp NOT NULL,
+    manv text,
+    ketluan text,
+    PRIMARY KEY (mabn, makb, macls, ngaykcb)
+);

@@ -20,6 +20,7 @@ namespace BLLCLS.Tests
             builder.Database = database;
             Environment.SetEnvironmentVariable("CLS_CONNECTION", builder.ConnectionString);
             DataProvider.ExecuteNonQuery(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "schema.sql")));
+            new DALCLS.DataAdapter.BatThuongAdapter().CreateTable();
         }
 
         public void Dispose()

@@ -42,12 +42,12 @@ namespace BLLCLS
         {
             return objBatThuongAdapter.GetMaxBy(value);
         }
-        public System.Data.DataTable GetData()
+        public global::System.Data.DataTable GetData()
         {
             throw new Exception("The method or operation is not implemented.");
         }
 
-        public System.Data.DataTable GetData(string madv,string maphong,string tenmay)
+        public global::System.Data.DataTable GetData(string madv,string maphong,string tenmay)
         {
             return objBatThuongAdapter.GetData(madv, maphong, tenmay); 
         }

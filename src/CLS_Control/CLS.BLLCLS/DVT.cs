@@ -12,7 +12,7 @@ namespace BLLCLS
         protected DmDVT objDmDVT = new DmDVT();
         #region IController Members
 
-        public System.Data.DataTable GetData()
+        public global::System.Data.DataTable GetData()
         {
             return objDmDVTAdapter.GetData();
         }

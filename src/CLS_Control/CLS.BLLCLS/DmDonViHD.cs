@@ -13,31 +13,31 @@ namespace BLLCLS
 
         public void Add()
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
 
         public void Remove()
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
 
         public void Update()
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
         public void UpdatePassword(string madvhd,string password)
         {
             objDonViHopDongAdapter.UpdatePassword(madvhd, password);
         }
 
-        public System.Data.DataTable GetData()
+        public global::System.Data.DataTable GetData()
         {
             return objDonViHopDongAdapter.GetData();
         }
 
-        public System.Data.DataTable GetDataBy(object filter)
+        public global::System.Data.DataTable GetDataBy(object filter)
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
 
         #endregion

@@ -27,7 +27,7 @@ namespace BLLCLS
             throw new Exception("The method or operation is not implemented.");
         }
 
-        public System.Data.DataTable GetData()
+        public global::System.Data.DataTable GetData()
         {
             throw new Exception("The method or operation is not implemented.");
         }

@@ -37,7 +37,7 @@ namespace BLLCLS
             objNhomThucHienHAAdapter.Update(objNhomThucHienHA);
         }
 
-        public System.Data.DataTable GetData()
+        public global::System.Data.DataTable GetData()
         {
             return objNhomThucHienHAAdapter.GetData();
         }

@@ -12,7 +12,7 @@ namespace BLLCLS
         protected DmDoiTuong objDmDoiTuong = new DmDoiTuong();
         #region IController Members
 
-        public System.Data.DataTable GetData()
+        public global::System.Data.DataTable GetData()
         {
             return objDmDoiTuongAdapter.GetData();
         }

@@ -10,7 +10,7 @@ namespace BLLCLS
         protected DmLoaiCLS objDmLoaiCLS = new DmLoaiCLS();
         #region IController Members
 
-        public System.Data.DataTable GetData()
+        public global::System.Data.DataTable GetData()
         {
             return objDmLoaiCLSAdapter.GetData();
         }

@@ -17,7 +17,7 @@ namespace BLLCLS
         {
             return objDmNhanVienAdapter.GetTaiKhoanHA();
         }
-        public System.Data.DataRow GetNhanVien(string manv)
+        public global::System.Data.DataRow GetNhanVien(string manv)
         {
             return objDmNhanVienAdapter.GetNhanVien(manv);
         }

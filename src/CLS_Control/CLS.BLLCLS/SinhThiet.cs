@@ -28,12 +28,12 @@ namespace BLLCLS
             throw new Exception("The method or operation is not implemented.");
         }
 
-        public System.Data.DataTable GetData()
+        public global::System.Data.DataTable GetData()
         {
             return objSinhThietAdapter.GetData();
         }
 
-        public System.Data.DataTable GetDataBy(object filter)
+        public global::System.Data.DataTable GetDataBy(object filter)
         {
             throw new Exception("The method or operation is not implemented.");
         }

@@ -23,12 +23,12 @@ namespace BLLCLS
             throw new Exception("The method or operation is not implemented.");
         }
 
-        public System.Data.DataTable GetData()
+        public global::System.Data.DataTable GetData()
         {
             return objTGTVAdapter.GetData();
         }
 
-        public System.Data.DataTable GetDataBy(object filter)
+        public global::System.Data.DataTable GetDataBy(object filter)
         {
             throw new Exception("The method or operation is not implemented.");
         }

@@ -30,7 +30,7 @@ namespace BLLCLS
             throw new Exception("The method or operation is not implemented.");
         }
 
-        public System.Data.DataTable GetData()
+        public global::System.Data.DataTable GetData()
         {
             return objDmThuocAdapter.GetData();
         }

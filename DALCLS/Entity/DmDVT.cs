@@ -1,0 +1,8 @@
+namespace DALCLS.Entity
+{
+    public class DmDVT
+    {
+        public string madvt { get; set; }
+        public string tendvt { get; set; }
+    }
+}
