@@ -120,7 +120,7 @@ CREATE TABLE IF NOT EXISTS tebaotucung (
     PRIMARY KEY (mabn, makb, macls, ngaykcb)
 );
 
--- Catalogs: units of measure, contract units, patient categories, films, stores, kinds of surgery,
+-- Catalogs: units of measure, contract units, patient categories, films, stores and their kinds, kinds of surgery,
 -- methods of anaesthesia, anaesthesia times, complications.
 CREATE TABLE IF NOT EXISTS dmdvt (
     madvt text PRIMARY KEY,
@@ -146,10 +146,19 @@ CREATE TABLE IF NOT EXISTS dmphim (
     kichthuoc text
 );
 
+-- Stores: khoaduoc 1 for the pharmacy's own, makhocha the store they draw from.
 CREATE TABLE IF NOT EXISTS dmkhoql (
     makho text PRIMARY KEY,
     tenkho text,
-    maloai text
+    maloai text,
+    makhocha text,
+    diengiai text,
+    khoaduoc integer NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS dmloaikhoql (
+    maloai text PRIMARY KEY,
+    tenloai text
 );
 
 CREATE TABLE IF NOT EXISTS dmloaipt (
@@ -309,13 +318,14 @@ CREATE TABLE IF NOT EXISTS pstonkhoxn (
     PRIMARY KEY (thangkt, namkt, makho, mahh)
 );
 
--- Requests of paraclinical services in a visit; madt is the patient category that pays.
+-- Requests of paraclinical services in a visit; madt is the patient category that pays, idekip the surgical team.
 CREATE TABLE IF NOT EXISTS chidinhcls (
     mabn text NOT NULL,
     makb text NOT NULL,
     macls text NOT NULL,
     ngaykcb timestamp NOT NULL,
     madt text,
+    idekip text,
     PRIMARY KEY (mabn, makb, macls, ngaykcb)
 );
 
@@ -339,5 +349,214 @@ CREATE TABLE IF NOT EXISTS sinhthiet (
     ngaykcb timestamp NOT NULL,
     manv text,
     ketluan text,
+    PRIMARY KEY (mabn, makb, macls, ngaykcb)
+);
+
+-- Units of the system (hospitals, clinics) with the store they draw from, departments, ward cabinets.
+CREATE TABLE IF NOT EXISTS donvi (
+    madv text PRIMARY KEY,
+    tendv text,
+    khocp text
+);
+
+CREATE TABLE IF NOT EXISTS dmkhoa (
+    makhoa text PRIMARY KEY,
+    tenkhoa text
+);
+
+CREATE TABLE IF NOT EXISTS tutruc (
+    matt text PRIMARY KEY,
+    tentt text,
+    madv text
+);
+
+-- Rooms, with the number and loudspeaker that calls patients into each.
+CREATE TABLE IF NOT EXISTS dmphong (
+    maphong text PRIMARY KEY,
+    tenphong text,
+    sophong numeric NOT NULL DEFAULT 0,
+    loaphat numeric NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS goibenh (
+    id bigserial PRIMARY KEY,
+    ngay timestamp NOT NULL DEFAULT now(),
+    maphong text,
+    mabn text,
+    hoten text,
+    stt integer NOT NULL DEFAULT 0
+);
+
+-- Workstations of each unit.
+CREATE TABLE IF NOT EXISTS maytinh (
+    tenmay text PRIMARY KEY,
+    madv text,
+    diengiai text
+);
+
+-- Kinds of laboratory test; sample kinds and how much of each reagent a sample uses.
+CREATE TABLE IF NOT EXISTS loaixn (
+    maloaixn text PRIMARY KEY,
+    tenloaixn text
+);
+
+CREATE TABLE IF NOT EXISTS mauxn (
+    mamau text PRIMARY KEY,
+    tenmau text
+);
+
+CREATE TABLE IF NOT EXISTS quidoimau (
+    mamau text NOT NULL,
+    mahh text NOT NULL,
+    soluong numeric NOT NULL DEFAULT 0,
+    PRIMARY KEY (mamau, mahh)
+);
+
+-- The machine code of each kind of service.
+CREATE TABLE IF NOT EXISTS loaiclsmamay (
+    maloai text PRIMARY KEY,
+    mamay text
+);
+
+-- Laboratory results of a visit.
+CREATE TABLE IF NOT EXISTS kqxetnghiem (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    macls text NOT NULL,
+    ngaykcb timestamp NOT NULL,
+    ketqua text,
+    PRIMARY KEY (mabn, makb, macls, ngaykcb)
+);
+
+-- Conclusion templates of a staff member for a service.
+CREATE TABLE IF NOT EXISTS ketluan (
+    maketluan text PRIMARY KEY,
+    manv text,
+    macls text,
+    noidung text
+);
+
+-- Examinations by a doctor.
+CREATE TABLE IF NOT EXISTS khambenh (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    ngaykham timestamp NOT NULL,
+    manv text,
+    PRIMARY KEY (mabn, makb)
+);
+
+-- The exam that a workstation is capturing images for, and the images not yet attached to a result.
+CREATE TABLE IF NOT EXISTS hinhanhtemp (
+    id bigserial PRIMARY KEY,
+    mabn text,
+    makb text,
+    macls text,
+    ngaykcb timestamp,
+    madv text,
+    maphong text,
+    tenmay text,
+    hinhanh bytea
+);
+
+-- Surgical teams: id is the surgery or procedure (phauthuat.id) or the request they work on.
+CREATE TABLE IF NOT EXISTS ekip (
+    id text NOT NULL,
+    manv text NOT NULL,
+    loai text,
+    thangkt text,
+    namkt text,
+    mabn text,
+    makb text,
+    maba text,
+    maloai text,
+    phauthuat numeric NOT NULL DEFAULT 0,
+    noitru numeric NOT NULL DEFAULT 0,
+    tien numeric NOT NULL DEFAULT 0,
+    PRIMARY KEY (id, manv)
+);
+
+-- Supply requisitions and their lines; dain is set once printed.
+CREATE TABLE IF NOT EXISTS dutru (
+    sohd text PRIMARY KEY,
+    ngaylap timestamp,
+    madv text,
+    makho text,
+    loaidt text,
+    tenmay text,
+    thangkt text,
+    namkt text,
+    trangthai numeric NOT NULL DEFAULT 0,
+    dain numeric NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS dutruct (
+    sohd text NOT NULL REFERENCES dutru ON DELETE CASCADE,
+    mahh text NOT NULL,
+    soluong numeric NOT NULL DEFAULT 0,
+    PRIMARY KEY (sohd, mahh)
+);
+
+-- Contract health checks: conclusion, classification, who concluded and who is concluding now;
+-- their detail rows by specialty, and each room's queue number of the day.
+CREATE TABLE IF NOT EXISTS khamsuckhoehd (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    madvhd text,
+    ngay timestamp,
+    ketluan text,
+    phanloai_ksk text,
+    manv_ketluan text,
+    manv_dangketluan text,
+    PRIMARY KEY (mabn, makb)
+);
+
+CREATE TABLE IF NOT EXISTS khamsuckhoehdct (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    chuyenkhoa text NOT NULL,
+    ketqua text,
+    PRIMARY KEY (mabn, makb, chuyenkhoa)
+);
+
+CREATE TABLE IF NOT EXISTS khamsuckhoehdstt (
+    maphong text PRIMARY KEY,
+    stt integer NOT NULL DEFAULT 0,
+    ngaystt timestamp
+);
+
+-- Sputum (AFB) smears of a visit: three samples, their dates, states and gradings.
+CREATE TABLE IF NOT EXISTS dom (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    macls text NOT NULL,
+    ngaykcb timestamp NOT NULL,
+    maba text,
+    noitru numeric NOT NULL DEFAULT 0,
+    soxetnghiem text,
+    ngaynhan1 timestamp,
+    ngaynhan2 timestamp,
+    ngaynhan3 timestamp,
+    trangthai1 text,
+    trangthai2 text,
+    trangthai3 text,
+    am1 numeric,
+    am2 numeric,
+    am3 numeric,
+    afb1 text,
+    afb2 text,
+    afb3 text,
+    mot_cong1 numeric,
+    mot_cong2 numeric,
+    mot_cong3 numeric,
+    hai_cong1 numeric,
+    hai_cong2 numeric,
+    hai_cong3 numeric,
+    ba_cong1 numeric,
+    ba_cong2 numeric,
+    ba_cong3 numeric,
+    manv_th text,
+    thangkt text,
+    namkt text,
+    mamay text,
     PRIMARY KEY (mabn, makb, macls, ngaykcb)
 );

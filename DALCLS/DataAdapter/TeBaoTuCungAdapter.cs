@@ -11,9 +11,9 @@ namespace DALCLS.DataAdapter
         private const string DanhSach = "SELECT mabn, makb, maba, macls, ngaykcb, sotebao, manv_dt, manv_th FROM tebaotucung";
         private const string ChiTiet = "SELECT * FROM tebaotucung";
         // The records of period $2/$3 whose visit falls on the working day $1.
-        private const string NgayLV = " WHERE thangkt = $2 AND namkt = $3 AND CAST(ngaykcb AS date) = CAST($1 AS date) ORDER BY ngaykcb";
+        internal const string NgayLV = " WHERE thangkt = $2 AND namkt = $3 AND CAST(ngaykcb AS date) = CAST($1 AS date) ORDER BY ngaykcb";
         // The records of period $3/$4 whose visit falls from day $1 up to the day before $2.
-        private const string NgayTruoc = " WHERE thangkt = $3 AND namkt = $4 AND CAST(ngaykcb AS date) >= CAST($1 AS date)"
+        internal const string NgayTruoc = " WHERE thangkt = $3 AND namkt = $4 AND CAST(ngaykcb AS date) >= CAST($1 AS date)"
             + " AND CAST(ngaykcb AS date) < CAST($2 AS date) ORDER BY ngaykcb";
 
         // Performed once the result has been written (manv_th set).

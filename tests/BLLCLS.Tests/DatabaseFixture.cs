@@ -21,6 +21,10 @@ namespace BLLCLS.Tests
             Environment.SetEnvironmentVariable("CLS_CONNECTION", builder.ConnectionString);
             DataProvider.ExecuteNonQuery(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "schema.sql")));
             new DALCLS.DataAdapter.BatThuongAdapter().CreateTable();
+            using (NpgsqlConnection conn = DataProvider.OpenConnection())
+            {
+                new DALCLS.DataAdapter.LichTrucAdapter(0, conn).CreateTable();
+            }
         }
 
         public void Dispose()

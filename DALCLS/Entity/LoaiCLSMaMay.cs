@@ -1,0 +1,8 @@
+namespace DALCLS.Entity
+{
+    public class LoaiCLSMaMay
+    {
+        public string maloai { get; set; }
+        public string mamay { get; set; }
+    }
+}
