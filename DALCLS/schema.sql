@@ -560,3 +560,179 @@ CREATE TABLE IF NOT EXISTS dom (
     mamay text,
     PRIMARY KEY (mabn, makb, macls, ngaykcb)
 );
+
+-- Queue numbers of a visit at a room and store on the day of registration.
+CREATE TABLE IF NOT EXISTS pssttcls (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    maphong text NOT NULL,
+    kho text NOT NULL DEFAULT '',
+    stt numeric NOT NULL,
+    ngaydk timestamp NOT NULL,
+    thangkt text,
+    namkt text,
+    PRIMARY KEY (mabn, makb, maphong, kho, stt)
+);
+
+-- The paraclinical rooms: khoa locks a room, tuychon lets a patient choose it.
+CREATE TABLE IF NOT EXISTS phongcls (
+    maphong text PRIMARY KEY,
+    khoa boolean NOT NULL DEFAULT false,
+    tuychon boolean NOT NULL DEFAULT false
+);
+
+-- The films that a service uses by default, how many and in how many shots; loai is the film's kind.
+CREATE TABLE IF NOT EXISTS phimmacdinh (
+    macls text NOT NULL,
+    maphim text NOT NULL,
+    soluong numeric NOT NULL DEFAULT 1,
+    lanchup numeric NOT NULL DEFAULT 1,
+    loai text,
+    PRIMARY KEY (macls, maphim)
+);
+
+-- Surgeries and procedures of a visit; their team is in ekip under the same id.
+CREATE TABLE IF NOT EXISTS phauthuat (
+    id text PRIMARY KEY,
+    mabn text,
+    makb text,
+    maba text,
+    macls text,
+    ngaykcb timestamp,
+    mast text,
+    ngaygiobd timestamp,
+    ngaygiokt timestamp,
+    ketluan text,
+    maicdt text,
+    kqcdoant text,
+    maicds text,
+    kqcdoans text,
+    mappdt text,
+    maloai text,
+    luocdo text,
+    danluu text,
+    bac text,
+    ngayrutchi timestamp,
+    ngaycatchi timestamp,
+    khac text,
+    trinhtu text,
+    manv1 text,
+    manv2 text,
+    taikhoan text,
+    tenmay text,
+    mahsba text,
+    matb text,
+    matgtv text,
+    tinhhinhpt text,
+    maicd text,
+    kqcdoan text,
+    mappvc text,
+    madv text,
+    thangkt text,
+    namkt text,
+    path text
+);
+
+-- COVID-19 tests of a visit: the request, the sample, the result. Each date has a text form (s...) as written on the form.
+CREATE TABLE IF NOT EXISTS covid (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    macls text NOT NULL,
+    ngaykcb timestamp NOT NULL,
+    maba text,
+    noitru integer NOT NULL DEFAULT 0,
+    ngaykhoiphat timestamp,
+    sngaykhoiphat text,
+    ngaygiolaymau timestamp,
+    sngaygiolaymau text,
+    nguoilaymau text,
+    nguoilaymau_dienthoai text,
+    donvilaymau text,
+    loaimau1 text,
+    loaimau2 text,
+    loaimau3 text,
+    soluong_loaimau1 integer,
+    soluong_loaimau2 integer,
+    soluong_loaimau3 integer,
+    donviyeucau text,
+    ngaygionhanmau timestamp,
+    sngaygionhanmau text,
+    nguoinhanmau text,
+    tinhtrangmaukhinhan text,
+    tuchoi_chapnhan_mau integer,
+    mabn_chapnhanmau text,
+    ghichu text,
+    taikhoan_lapphieu text,
+    benhphamthuthap text,
+    lanlaymau text,
+    benhphamxetnghiem text,
+    kythuatxetnghiem integer,
+    lanxetnghiem text,
+    ngaythuchien timestamp,
+    sngaythuchien text,
+    ketquaxetnghiem integer,
+    ketluan text,
+    ctvalue text,
+    denghi_tieptuclaymau integer,
+    denghi_khac text,
+    chuthich text,
+    manv_thuchien text,
+    manv_kiemtra text,
+    ngaygiotraketqua timestamp,
+    sngaygiotraketqua text,
+    ngaygiolanhdao timestamp,
+    sngaygiolanhdao text,
+    truongkhoaxetnghiem text,
+    lanhdaodonvi text,
+    loaidoituong integer,
+    thangkt text,
+    namkt text,
+    PRIMARY KEY (mabn, makb, macls, ngaykcb)
+);
+
+-- Stock vouchers: kyhieu the book (XN laboratory, XQ imaging), loai 1 receipt, 2 issue, 3 transfer back;
+-- a line that gave a film to an exam (mabn, makb, macls) is marked phuchoi once the film is restored.
+CREATE TABLE IF NOT EXISTS chungtu (
+    sohd text PRIMARY KEY,
+    kyhieu text,
+    loai numeric NOT NULL DEFAULT 0,
+    makh text,
+    ngay timestamp,
+    thangkt text,
+    namkt text
+);
+
+CREATE TABLE IF NOT EXISTS chungtuct (
+    sohd text NOT NULL REFERENCES chungtu ON DELETE CASCADE,
+    mahh text NOT NULL,
+    soluong numeric NOT NULL DEFAULT 0,
+    mabn text,
+    makb text,
+    macls text,
+    phuchoi boolean NOT NULL DEFAULT false
+);
+
+-- Laboratory contracts with a customer (makh) or a unit (madv).
+CREATE TABLE IF NOT EXISTS pshdxn (
+    sohd text PRIMARY KEY,
+    makh text,
+    madv text,
+    ngayhd timestamp,
+    thangkt text,
+    namkt text
+);
+
+-- The images stored with an imaging result, in the order stt; chon marks those chosen to print and send as DICOM.
+CREATE TABLE IF NOT EXISTS pshinhanh (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    macls text NOT NULL,
+    ngaykcb timestamp NOT NULL,
+    stt numeric NOT NULL,
+    hinhanh bytea,
+    chon boolean NOT NULL DEFAULT false,
+    ngaycd timestamp,
+    thangkt text,
+    namkt text,
+    PRIMARY KEY (mabn, makb, macls, ngaykcb, stt)
+);

@@ -21,6 +21,8 @@ namespace BLLCLS.Tests
             Environment.SetEnvironmentVariable("CLS_CONNECTION", builder.ConnectionString);
             DataProvider.ExecuteNonQuery(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "schema.sql")));
             new DALCLS.DataAdapter.BatThuongAdapter().CreateTable();
+            new DALCLS.DataAdapter.PsCoBasAdapter().CreateTable();
+            new DALCLS.DataAdapter.PsHDXNCLSAdapter().CreateTable();
             using (NpgsqlConnection conn = DataProvider.OpenConnection())
             {
                 new DALCLS.DataAdapter.LichTrucAdapter(0, conn).CreateTable();
