@@ -216,20 +216,66 @@ CREATE TABLE IF NOT EXISTS dmloaicls (
 );
 
 -- Paraclinical services.
+-- macls37: the service's code under Circular 37.
 CREATE TABLE IF NOT EXISTS dmcls (
     macls text PRIMARY KEY,
     tencls text,
     maloai text,
+    macls37 text,
     pttt boolean NOT NULL DEFAULT false
 );
 
--- The services that a unit, room and workstation perform.
+-- The services that a unit, room and workstation perform; pacs where their images go to the PACS.
 CREATE TABLE IF NOT EXISTS cauhinhcls (
     madv text NOT NULL,
     maphong text NOT NULL,
     tenmay text NOT NULL,
     macls text NOT NULL,
+    pacs numeric NOT NULL DEFAULT 0,
     PRIMARY KEY (madv, maphong, tenmay, macls)
+);
+
+-- The settings of a workstation (tenmay, with its Windows name tenmayw): its unit, room, ward cabinet, module,
+-- image folders, capture, whether it tests services (test_cls), talks to Cobas, writes biopsies.
+CREATE TABLE IF NOT EXISTS cauhinhmay (
+    tenmay text NOT NULL,
+    tenmayw text NOT NULL,
+    module text,
+    madv text,
+    tendv text,
+    maphong text,
+    tutruc boolean NOT NULL DEFAULT false,
+    khott text,
+    tenkhott text,
+    folder text,
+    folderxq_kts text,
+    test_cls numeric NOT NULL DEFAULT 0,
+    loaicapture text,
+    cobas boolean NOT NULL DEFAULT false,
+    sinhthiet boolean NOT NULL DEFAULT false,
+    PRIMARY KEY (tenmay, tenmayw)
+);
+
+-- How many minutes a service takes in each room that performs it.
+CREATE TABLE IF NOT EXISTS cauhinhphongcls (
+    maphong text NOT NULL,
+    macls text NOT NULL,
+    sophut numeric NOT NULL DEFAULT 0,
+    PRIMARY KEY (maphong, macls)
+);
+
+-- The tests that each workstation performs, and by whom.
+CREATE TABLE IF NOT EXISTS cauhinhthuchienxn (
+    tenmay text NOT NULL,
+    macls text NOT NULL,
+    manv text,
+    PRIMARY KEY (tenmay, macls)
+);
+
+-- The services whose results go to the patient by text message.
+CREATE TABLE IF NOT EXISTS cauhinh_cls_sms (
+    macls text PRIMARY KEY,
+    sms boolean NOT NULL DEFAULT false
 );
 
 -- Staff. duockham: '1' where the staff member may examine; khoa: the account is locked, for lydokhoa.
@@ -318,7 +364,8 @@ CREATE TABLE IF NOT EXISTS pstonkhoxn (
     PRIMARY KEY (thangkt, namkt, makho, mahh)
 );
 
--- Requests of paraclinical services in a visit; madt is the patient category that pays, idekip the surgical team.
+-- Requests of paraclinical services in a visit; madt is the patient category that pays, idekip the surgical team;
+-- dath 0 requested, 1 being performed on the workstation tenmay, 2 performed; dagui_sms once its result went by text message.
 CREATE TABLE IF NOT EXISTS chidinhcls (
     mabn text NOT NULL,
     makb text NOT NULL,
@@ -326,6 +373,9 @@ CREATE TABLE IF NOT EXISTS chidinhcls (
     ngaykcb timestamp NOT NULL,
     madt text,
     idekip text,
+    dath numeric NOT NULL DEFAULT 0,
+    tenmay text,
+    dagui_sms boolean NOT NULL DEFAULT false,
     PRIMARY KEY (mabn, makb, macls, ngaykcb)
 );
 
@@ -341,14 +391,43 @@ CREATE TABLE IF NOT EXISTS pskhamha (
     PRIMARY KEY (mabn, makb, macls, ngaykcb)
 );
 
--- Biopsies of a visit and who performed them.
+-- Biopsies of a visit: the request, the work on the specimen, and the result that manvtraketqua gave.
 CREATE TABLE IF NOT EXISTS sinhthiet (
     mabn text NOT NULL,
     makb text NOT NULL,
     macls text NOT NULL,
     ngaykcb timestamp NOT NULL,
-    manv text,
-    ketluan text,
+    maba text,
+    noitru numeric NOT NULL DEFAULT 0,
+    duoclaytu text,
+    dungdichcodinh text,
+    ngaycodinh timestamp,
+    codinh boolean NOT NULL DEFAULT false,
+    tomtat text,
+    quatrinhdieutri text,
+    nhanxetdaithelaysinhthiet text,
+    ketqualantruoc text,
+    chandoanlamsang text,
+    manvchidinh text,
+    manvphabenhpham text,
+    ngaypha timestamp,
+    somanh numeric NOT NULL DEFAULT 0,
+    phuongphapnhuom text,
+    ngaytieuban timestamp,
+    manvtieuban text,
+    nhanxetdaithe text,
+    nhanxetvithe text,
+    chandoangiaiphaubenh text,
+    manvtraketqua text,
+    soluutru text,
+    thangkt text,
+    namkt text,
+    ketqua text,
+    yeucau text,
+    tenmay text,
+    madv text,
+    taikhoan text,
+    mamay text,
     PRIMARY KEY (mabn, makb, macls, ngaykcb)
 );
 

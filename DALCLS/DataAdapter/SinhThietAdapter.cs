@@ -24,7 +24,7 @@ namespace DALCLS.DataAdapter
 
         public string GetMaNV(string mabn, string makb, string macls, DateTime ngaykcb)
         {
-            return Convert.ToString(DataProvider.GetScalar("SELECT manv FROM sinhthiet" + Key, mabn, makb, macls, ngaykcb));
+            return Convert.ToString(DataProvider.GetScalar("SELECT manvtraketqua FROM sinhthiet" + Key, mabn, makb, macls, ngaykcb));
         }
     }
 }

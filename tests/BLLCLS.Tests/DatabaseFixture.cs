@@ -23,6 +23,12 @@ namespace BLLCLS.Tests
             new DALCLS.DataAdapter.BatThuongAdapter().CreateTable();
             new DALCLS.DataAdapter.PsCoBasAdapter().CreateTable();
             new DALCLS.DataAdapter.PsHDXNCLSAdapter().CreateTable();
+            new DALCLS.DataAdapter.BiRadsAdapter().CreateTable();
+            new DALCLS.DataAdapter.CauHinhLoaiXNAdapter().CreateTable();
+            new DALCLS.DataAdapter.CauHinhSAAdapter().CreateTable();
+            new DALCLS.DataAdapter.CauHinhXNAdapter().CreateTable(0, 0, 0, 0, 0, 0);
+            new DALCLS.DataAdapter.CauHinhXNAdapter().CreateTableViSinh();
+            new DALCLS.DataAdapter.ChanDoanGiaiPhauAdapter().CreateTable();
             using (NpgsqlConnection conn = DataProvider.OpenConnection())
             {
                 new DALCLS.DataAdapter.LichTrucAdapter(0, conn).CreateTable();

@@ -12,7 +12,7 @@ namespace BLLCLS.Tests
         public void DeletesABiopsyAndLogsIt()
         {
             DateTime ngaykcb = new DateTime(2026, 12, 7, 10, 0, 0);
-            DataProvider.ExecuteNonQuery("INSERT INTO sinhthiet (mabn, makb, macls, ngaykcb, manv) VALUES ('BN-ST', 'KB1', 'ST01', $1, 'NV-ST')", ngaykcb);
+            DataProvider.ExecuteNonQuery("INSERT INTO sinhthiet (mabn, makb, macls, ngaykcb, manvtraketqua) VALUES ('BN-ST', 'KB1', 'ST01', $1, 'NV-ST')", ngaykcb);
             SinhThiet objSinhThiet = new SinhThiet();
 
             Assert.Equal("NV-ST", objSinhThiet.GetMaNV("BN-ST", "KB1", "ST01", ngaykcb));

@@ -1,0 +1,9 @@
+namespace DALCLS.Entity
+{
+    public class CauHinhSA
+    {
+        public string macls { get; set; }
+        public int loai { get; set; }
+        public string mau { get; set; }
+    }
+}
