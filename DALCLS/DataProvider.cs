@@ -173,6 +173,18 @@ namespace DALCLS
             }
         }
 
+        // Runs sql once for each row of dt, with the row's values of columns as $1, $2, ..., all in one transaction.
+        public static void ExecuteEachRow(string sql, DataTable dt, params string[] columns)
+        {
+            ExecuteTransaction(delegate(NpgsqlTransaction tran)
+            {
+                foreach (DataRow row in dt.Rows)
+                {
+                    ExecuteNonQuery(tran, sql, Array.ConvertAll(columns, column => row[column]));
+                }
+            });
+        }
+
         #endregion
     }
 }

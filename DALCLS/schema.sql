@@ -163,7 +163,8 @@ CREATE TABLE IF NOT EXISTS dmloaikhoql (
 
 CREATE TABLE IF NOT EXISTS dmloaipt (
     maloai text PRIMARY KEY,
-    tenloai text
+    tenloai text,
+    dongia numeric NOT NULL DEFAULT 0
 );
 
 CREATE TABLE IF NOT EXISTS dmppvc (
@@ -216,13 +217,122 @@ CREATE TABLE IF NOT EXISTS dmloaicls (
 );
 
 -- Paraclinical services.
--- macls37: the service's code under Circular 37.
+-- Paraclinical services: macls37 the code under Circular 37, macls_byt the Ministry's; a test may be a part (macha) of
+-- another; mamay the analyser, mamau the sample kind; maloaipt the kind of surgery of a procedure; the flags of Roche
+-- analysers, of tests done by hand and of tests paused.
 CREATE TABLE IF NOT EXISTS dmcls (
     macls text PRIMARY KEY,
     tencls text,
     maloai text,
     macls37 text,
-    pttt boolean NOT NULL DEFAULT false
+    macls_byt text,
+    tenrutgon text,
+    dvt text,
+    trisobt text,
+    gioitinh integer NOT NULL DEFAULT 0,
+    macha text,
+    mamau text,
+    mamay text,
+    maloaipt text,
+    dongia numeric NOT NULL DEFAULT 0,
+    maphong text,
+    stt numeric NOT NULL DEFAULT 0,
+    pttt boolean NOT NULL DEFAULT false,
+    roche boolean NOT NULL DEFAULT false,
+    id_roche text,
+    thuchientay boolean NOT NULL DEFAULT false,
+    tamngung boolean NOT NULL DEFAULT false
+);
+
+-- Analysers and machines: the store they draw from, their Roche code, the daily norm of Circular 15.
+CREATE TABLE IF NOT EXISTS dmmay (
+    mamay text PRIMARY KEY,
+    tenmay text,
+    kho text,
+    mamay_roche text,
+    dinhmuc numeric NOT NULL DEFAULT 0
+);
+
+-- The machine that a staff member uses for a kind of service.
+CREATE TABLE IF NOT EXISTS maymanv (
+    manv text NOT NULL,
+    maloaicls text NOT NULL,
+    mamay text,
+    PRIMARY KEY (manv, maloaicls)
+);
+
+-- Capitation: the services and the ICD codes that it covers.
+CREATE TABLE IF NOT EXISTS dinhsuat (
+    macls_byt text NOT NULL,
+    tencls text NOT NULL,
+    PRIMARY KEY (macls_byt, tencls)
+);
+
+CREATE TABLE IF NOT EXISTS dinhsuaticd (
+    maicd text PRIMARY KEY
+);
+
+-- Pathology diagnoses of a service and kind, in the order stt; xoa marks a removed one. Each staff member's chosen ones.
+CREATE TABLE IF NOT EXISTS dmbenhly (
+    mabl text PRIMARY KEY,
+    tenbl text,
+    maloai text,
+    macls text,
+    stt numeric NOT NULL DEFAULT 0,
+    xoa boolean NOT NULL DEFAULT false
+);
+
+CREATE TABLE IF NOT EXISTS benhlychon (
+    manv text NOT NULL,
+    mabl text NOT NULL,
+    PRIMARY KEY (manv, mabl)
+);
+
+-- Assessments that a result can carry.
+CREATE TABLE IF NOT EXISTS dmdanhgia (
+    madg text PRIMARY KEY,
+    tendg text
+);
+
+-- Patients, their ethnic group, their visits (registration: category, inpatient record, weight, health check, zone),
+-- and the newborns of a mother's inpatient record (maba).
+CREATE TABLE IF NOT EXISTS dmbenhnhan (
+    mabn text PRIMARY KEY,
+    hoten text,
+    ngaysinh timestamp,
+    gioitinh integer NOT NULL DEFAULT 0,
+    diachi text,
+    dienthoai text,
+    madantoc text
+);
+
+CREATE TABLE IF NOT EXISTS dmdantoc (
+    madantoc text PRIMARY KEY,
+    tendantoc text
+);
+
+CREATE TABLE IF NOT EXISTS psdangky (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    ngaydk timestamp,
+    madt text,
+    noitru numeric NOT NULL DEFAULT 0,
+    maba text,
+    cannang text,
+    ksk boolean NOT NULL DEFAULT false,
+    phankhu text,
+    PRIMARY KEY (mabn, makb)
+);
+
+CREATE TABLE IF NOT EXISTS ttcon (
+    mabn text NOT NULL,
+    maba text NOT NULL,
+    hoten text,
+    ngaysinh timestamp,
+    gioitinh integer NOT NULL DEFAULT 0,
+    cannang text,
+    diachi text,
+    PRIMARY KEY (mabn, maba)
 );
 
 -- The services that a unit, room and workstation perform; pacs where their images go to the PACS.
@@ -365,12 +475,25 @@ CREATE TABLE IF NOT EXISTS pstonkhoxn (
 );
 
 -- Requests of paraclinical services in a visit; madt is the patient category that pays, idekip the surgical team;
--- dath 0 requested, 1 being performed on the workstation tenmay, 2 performed; dagui_sms once its result went by text message.
+-- dath 0 requested, 1 being performed on the workstation tenmay, 2 performed; dagui_sms once its result went by text message;
+-- bschidinh the requesting doctor, maphong the room, dathu once paid, khongthanh where insurance does not pay it, macon the newborn.
 CREATE TABLE IF NOT EXISTS chidinhcls (
     mabn text NOT NULL,
     makb text NOT NULL,
     macls text NOT NULL,
     ngaykcb timestamp NOT NULL,
+    bschidinh text,
+    madv text,
+    maphong text,
+    maba text,
+    noitru numeric NOT NULL DEFAULT 0,
+    soluong numeric NOT NULL DEFAULT 1,
+    dongia numeric NOT NULL DEFAULT 0,
+    dathu boolean NOT NULL DEFAULT false,
+    khongthanh boolean NOT NULL DEFAULT false,
+    macon text,
+    thangkt text,
+    namkt text,
     madt text,
     idekip text,
     dath numeric NOT NULL DEFAULT 0,
@@ -386,6 +509,7 @@ CREATE TABLE IF NOT EXISTS pskhamha (
     macls text NOT NULL,
     ngaykcb timestamp NOT NULL,
     manv_th text,
+    ketluan text,
     thangkt text,
     namkt text,
     PRIMARY KEY (mabn, makb, macls, ngaykcb)
@@ -504,6 +628,9 @@ CREATE TABLE IF NOT EXISTS kqxetnghiem (
     macls text NOT NULL,
     ngaykcb timestamp NOT NULL,
     ketqua text,
+    manv text,
+    thangkt text,
+    namkt text,
     PRIMARY KEY (mabn, makb, macls, ngaykcb)
 );
 
@@ -648,6 +775,8 @@ CREATE TABLE IF NOT EXISTS pssttcls (
     kho text NOT NULL DEFAULT '',
     stt numeric NOT NULL,
     ngaydk timestamp NOT NULL,
+    giolaymau timestamp,
+    manvlaymau text,
     thangkt text,
     namkt text,
     PRIMARY KEY (mabn, makb, maphong, kho, stt)
@@ -814,4 +943,18 @@ CREATE TABLE IF NOT EXISTS pshinhanh (
     thangkt text,
     namkt text,
     PRIMARY KEY (mabn, makb, macls, ngaykcb, stt)
+);
+
+-- Newborn and prenatal screening records.
+CREATE TABLE IF NOT EXISTS pssangloc (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    macls text NOT NULL,
+    ngaykcb timestamp NOT NULL,
+    maso text,
+    ketqua text,
+    manv_th text,
+    thangkt text,
+    namkt text,
+    PRIMARY KEY (mabn, makb, macls, ngaykcb)
 );

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Npgsql;
 
 namespace DALCLS.DataAdapter
 {
@@ -20,14 +19,7 @@ namespace DALCLS.DataAdapter
         // Writes the sms flag of each macls in dt.
         public void Update(DataTable dt)
         {
-            DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
-            {
-                foreach (DataRow row in dt.Rows)
-                {
-                    DataProvider.ExecuteNonQuery(tran, "INSERT INTO cauhinh_cls_sms (macls, sms) VALUES ($1, $2) ON CONFLICT (macls) DO UPDATE SET sms = $2",
-                        row["macls"], row["sms"]);
-                }
-            });
+            DataProvider.ExecuteEachRow("INSERT INTO cauhinh_cls_sms (macls, sms) VALUES ($1, $2) ON CONFLICT (macls) DO UPDATE SET sms = $2", dt, "macls", "sms");
         }
 
         // Marks the request's result sent by text message; returns 1, or 0 where it was sent before or is not there.

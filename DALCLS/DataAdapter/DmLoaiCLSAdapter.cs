@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Npgsql;
 
 namespace DALCLS.DataAdapter
 {
@@ -104,13 +103,7 @@ namespace DALCLS.DataAdapter
         // Writes the tenphieukq of each maloai in dt.
         public void UpdateTenPhieuKetQua(DataTable dt)
         {
-            DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
-            {
-                foreach (DataRow row in dt.Rows)
-                {
-                    DataProvider.ExecuteNonQuery(tran, "UPDATE dmloaicls SET tenphieukq = $2 WHERE maloai = $1", row["maloai"], row["tenphieukq"]);
-                }
-            });
+            DataProvider.ExecuteEachRow("UPDATE dmloaicls SET tenphieukq = $2 WHERE maloai = $1", dt, "maloai", "tenphieukq");
         }
 
         // Describes the functional kinds (DT, DN, DC) as CN.

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Npgsql;
 
 namespace DALCLS.DataAdapter
 {
@@ -173,25 +172,13 @@ namespace DALCLS.DataAdapter
         // Writes the pttt flag of each macls in dt: whether the service is a surgery or procedure.
         public void UpdateCLS_PTTT(DataTable dt)
         {
-            DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
-            {
-                foreach (DataRow row in dt.Rows)
-                {
-                    DataProvider.ExecuteNonQuery(tran, "UPDATE dmcls SET pttt = $2 WHERE macls = $1", row["macls"], row["pttt"]);
-                }
-            });
+            DataProvider.ExecuteEachRow("UPDATE dmcls SET pttt = $2 WHERE macls = $1", dt, "macls", "pttt");
         }
 
         // Writes the pttt flag of each manv in dt: whether the staff member performs surgeries and procedures.
         public void UpdateNhanVienPTTT(DataTable dt)
         {
-            DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
-            {
-                foreach (DataRow row in dt.Rows)
-                {
-                    DataProvider.ExecuteNonQuery(tran, "UPDATE dmnhanvien SET pttt = $2 WHERE manv = $1", row["manv"], row["pttt"]);
-                }
-            });
+            DataProvider.ExecuteEachRow("UPDATE dmnhanvien SET pttt = $2 WHERE manv = $1", dt, "manv", "pttt");
         }
     }
 }

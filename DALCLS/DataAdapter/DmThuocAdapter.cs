@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Npgsql;
 
 namespace DALCLS.DataAdapter
 {
@@ -59,13 +58,7 @@ namespace DALCLS.DataAdapter
         // Writes the cophim of each mahh in dt.
         public void UpdateCoPhim(DataTable dt)
         {
-            DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
-            {
-                foreach (DataRow row in dt.Rows)
-                {
-                    DataProvider.ExecuteNonQuery(tran, "UPDATE dmthuoc SET cophim = $2 WHERE mahh = $1", row["mahh"], row["cophim"]);
-                }
-            });
+            DataProvider.ExecuteEachRow("UPDATE dmthuoc SET cophim = $2 WHERE mahh = $1", dt, "mahh", "cophim");
         }
     }
 }
