@@ -28,6 +28,17 @@ namespace DALCLS
                 + " FROM " + table + " WHERE " + column + " ~ ('^' || $1 || '[0-9]+$')", prefix);
         }
 
+        public static bool TableExists(string table)
+        {
+            return (bool)GetScalar("SELECT EXISTS (SELECT 1 FROM information_schema.tables WHERE table_schema = current_schema() AND table_name = $1)", table);
+        }
+
+        public static bool ColumnExists(string table, string column)
+        {
+            return (bool)GetScalar("SELECT EXISTS (SELECT 1 FROM information_schema.columns WHERE table_schema = current_schema() AND table_name = $1"
+                + " AND column_name = $2)", table, column);
+        }
+
         // Runs the command on conn, or on a connection of its own where conn is null.
         private static T Run<T>(NpgsqlConnection conn, NpgsqlTransaction tran, string sql, object[] values, Func<NpgsqlCommand, T> execute)
         {

@@ -319,6 +319,7 @@ CREATE TABLE IF NOT EXISTS psdangky (
     noitru numeric NOT NULL DEFAULT 0,
     maba text,
     cannang text,
+    mathe text,
     ksk boolean NOT NULL DEFAULT false,
     phankhu text,
     PRIMARY KEY (mabn, makb)
@@ -476,13 +477,21 @@ CREATE TABLE IF NOT EXISTS pstonkhoxn (
 
 -- Requests of paraclinical services in a visit; madt is the patient category that pays, idekip the surgical team;
 -- dath 0 requested, 1 being performed on the workstation tenmay, 2 performed; dagui_sms once its result went by text message;
--- bschidinh the requesting doctor, maphong the room, dathu once paid, khongthanh where insurance does not pay it, macon the newborn.
+-- bschidinh the requesting doctor of the department makp, maphong the room, dathu once paid, khongthanh where insurance does not
+-- pay it, miengiam the percent waived, macon the newborn; id numbers the request, idpacs and idcobas are its ids at the PACS and Cobas.
 CREATE TABLE IF NOT EXISTS chidinhcls (
+    id bigserial,
     mabn text NOT NULL,
     makb text NOT NULL,
     macls text NOT NULL,
     ngaykcb timestamp NOT NULL,
     bschidinh text,
+    makp text,
+    maicd text,
+    chandoan text,
+    miengiam numeric NOT NULL DEFAULT 0,
+    idpacs text,
+    idcobas text,
     madv text,
     maphong text,
     maba text,
@@ -509,7 +518,21 @@ CREATE TABLE IF NOT EXISTS pskhamha (
     macls text NOT NULL,
     ngaykcb timestamp NOT NULL,
     manv_th text,
+    taikhoan_th text,
+    diung text,
+    divat text,
+    mota text,
     ketluan text,
+    ketluan_plaintext text,
+    loidan text,
+    mabl text,
+    maphim text,
+    soluong_phim numeric NOT NULL DEFAULT 0,
+    mabt text,
+    lanchup numeric NOT NULL DEFAULT 0,
+    noitru numeric NOT NULL DEFAULT 0,
+    sudungkho boolean NOT NULL DEFAULT false,
+    tenmay text,
     thangkt text,
     namkt text,
     PRIMARY KEY (mabn, makb, macls, ngaykcb)
@@ -898,14 +921,16 @@ CREATE TABLE IF NOT EXISTS covid (
     PRIMARY KEY (mabn, makb, macls, ngaykcb)
 );
 
--- Stock vouchers: kyhieu the book (XN laboratory, XQ imaging), loai 1 receipt, 2 issue, 3 transfer back;
--- a line that gave a film to an exam (mabn, makb, macls) is marked phuchoi once the film is restored.
+-- Stock vouchers: kyhieu the book (XN laboratory, XQ imaging), loai 1 receipt, 2 issue, 3 transfer back; danhan once the
+-- customer or unit makh has received it. A line that gave a film to an exam (mabn, makb, macls) is marked phuchoi once the film is restored.
 CREATE TABLE IF NOT EXISTS chungtu (
     sohd text PRIMARY KEY,
     kyhieu text,
     loai numeric NOT NULL DEFAULT 0,
     makh text,
     ngay timestamp,
+    tenmay text,
+    danhan boolean NOT NULL DEFAULT false,
     thangkt text,
     namkt text
 );
@@ -914,6 +939,9 @@ CREATE TABLE IF NOT EXISTS chungtuct (
     sohd text NOT NULL REFERENCES chungtu ON DELETE CASCADE,
     mahh text NOT NULL,
     soluong numeric NOT NULL DEFAULT 0,
+    giaxuat numeric NOT NULL DEFAULT 0,
+    handung text,
+    solo text,
     mabn text,
     makb text,
     macls text,
@@ -957,4 +985,82 @@ CREATE TABLE IF NOT EXISTS pssangloc (
     thangkt text,
     namkt text,
     PRIMARY KEY (mabn, makb, macls, ngaykcb)
+);
+
+-- The description lines written with an imaging or pathology result.
+CREATE TABLE IF NOT EXISTS psmotabenhly (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    macls text NOT NULL,
+    ngaykcb timestamp NOT NULL,
+    mamt text NOT NULL,
+    noidung text,
+    PRIMARY KEY (mabn, makb, macls, ngaykcb, mamt)
+);
+
+-- The first sample of a visit's kind of test: how much blood, urine and other, its quality and when it was taken.
+CREATE TABLE IF NOT EXISTS loaimaubandau (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    ngaykcb timestamp NOT NULL,
+    maloai text NOT NULL,
+    mautinhmach numeric NOT NULL DEFAULT 0,
+    nuoctieu numeric NOT NULL DEFAULT 0,
+    khac numeric NOT NULL DEFAULT 0,
+    ghichu text,
+    chatluongmau numeric NOT NULL DEFAULT 0,
+    giolaymau timestamp,
+    giolaymau_rong numeric NOT NULL DEFAULT 0,
+    taikhoan text,
+    tenmay text,
+    PRIMARY KEY (mabn, makb, ngaykcb, maloai)
+);
+
+-- Blood alcohol tests: the sample and its state.
+CREATE TABLE IF NOT EXISTS nongdocon (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    macls text NOT NULL,
+    ngaykcb timestamp NOT NULL,
+    tinhtranglaymau text,
+    tinhtrangmau text,
+    ngaygiolaymau timestamp,
+    PRIMARY KEY (mabn, makb, macls, ngaykcb)
+);
+
+-- Answers of psychological tests.
+CREATE TABLE IF NOT EXISTS tracnghiemtamly (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    ngaykcb timestamp NOT NULL,
+    macls text NOT NULL,
+    ketqua text,
+    PRIMARY KEY (mabn, makb, ngaykcb, macls)
+);
+
+-- Insurance claim forms (form 01) of a visit.
+CREATE TABLE IF NOT EXISTS phieu01bhyt (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    maba text,
+    ngaykcb timestamp NOT NULL
+);
+
+-- What a patient has paid in advance for a visit.
+CREATE TABLE IF NOT EXISTS congno (
+    id bigserial PRIMARY KEY,
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    maba text,
+    tamung numeric NOT NULL DEFAULT 0
+);
+
+-- Functions of the program, and occupations.
+CREATE TABLE IF NOT EXISTS chucnang (
+    tenchucnang text PRIMARY KEY
+);
+
+CREATE TABLE IF NOT EXISTS dmcongviec (
+    macv text PRIMARY KEY,
+    tencv text
 );

@@ -25,8 +25,7 @@ namespace DALCLS.DataAdapter
 
         public bool CheckColumnFolder()
         {
-            return (bool)DataProvider.GetScalar("SELECT EXISTS (SELECT 1 FROM information_schema.columns WHERE table_schema = current_schema()"
-                + " AND table_name = 'cauhinhmay' AND column_name = 'folder')");
+            return DataProvider.ColumnExists("cauhinhmay", "folder");
         }
 
         public void CreateColumn(string columnName)

@@ -17,8 +17,7 @@ namespace DALCLS.DataAdapter
 
         public bool CheckMaCLS37()
         {
-            return (bool)DataProvider.GetScalar("SELECT EXISTS (SELECT 1 FROM information_schema.columns WHERE table_schema = current_schema()"
-                + " AND table_name = 'dmcls' AND column_name = 'macls37')");
+            return DataProvider.ColumnExists("dmcls", "macls37");
         }
 
         // Makes the table with the given number of slots for each kind, adding the slots that are missing.

@@ -31,7 +31,7 @@ namespace DALCLS.DataAdapter
 
         public bool CheckTable()
         {
-            return (bool)DataProvider.GetScalar("SELECT EXISTS (SELECT 1 FROM information_schema.tables WHERE table_schema = current_schema() AND table_name = 'chandoangiaiphau')");
+            return DataProvider.TableExists("chandoangiaiphau");
         }
 
         public void CreateTable()

@@ -18,7 +18,7 @@ namespace DALCLS.DataAdapter
 
         public bool CheckTable()
         {
-            return (bool)DataProvider.GetScalar("SELECT EXISTS (SELECT 1 FROM information_schema.tables WHERE table_schema = current_schema() AND table_name = 'dom')");
+            return DataProvider.TableExists("dom");
         }
 
         public DataTable GetChiTiet(DateTime ngaylv, string thangkt, string namkt)

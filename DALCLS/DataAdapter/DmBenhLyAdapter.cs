@@ -41,8 +41,7 @@ namespace DALCLS.DataAdapter
 
         public Boolean CheckColumnFolder()
         {
-            return (bool)DataProvider.GetScalar("SELECT EXISTS (SELECT 1 FROM information_schema.columns WHERE table_schema = current_schema()"
-                + " AND table_name = 'dmbenhly' AND column_name = 'folder')");
+            return DataProvider.ColumnExists("dmbenhly", "folder");
         }
 
         public void Delete(Entity.DmBenhLy objDmBenhLy)

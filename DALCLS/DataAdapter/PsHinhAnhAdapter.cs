@@ -9,8 +9,7 @@ namespace DALCLS.DataAdapter
 
         public bool CheckChon()
         {
-            return (bool)DataProvider.GetScalar("SELECT EXISTS (SELECT 1 FROM information_schema.columns WHERE table_schema = current_schema()"
-                + " AND table_name = 'pshinhanh' AND column_name = 'chon')");
+            return DataProvider.ColumnExists("pshinhanh", "chon");
         }
 
         public void CreateChon()

@@ -24,7 +24,7 @@ namespace DALCLS.DataAdapter
 
         public bool CheckTable()
         {
-            return (bool)DataProvider.GetScalar("SELECT EXISTS (SELECT 1 FROM information_schema.tables WHERE table_schema = current_schema() AND table_name = 'tebaotucung')");
+            return DataProvider.TableExists("tebaotucung");
         }
 
         public void Delete(string mabn, string makb, string macls, DateTime ngaykcb)

@@ -29,6 +29,8 @@ namespace BLLCLS.Tests
             new DALCLS.DataAdapter.CauHinhXNAdapter().CreateTable(0, 0, 0, 0, 0, 0);
             new DALCLS.DataAdapter.CauHinhXNAdapter().CreateTableViSinh();
             new DALCLS.DataAdapter.ChanDoanGiaiPhauAdapter().CreateTable();
+            new DALCLS.DataAdapter.CauHinhSATimAdapter().CreateTable();
+            new DALCLS.DataAdapter.ChiTietMotaBenhLyAdapter().CreateTable();
             using (NpgsqlConnection conn = DataProvider.OpenConnection())
             {
                 new DALCLS.DataAdapter.LichTrucAdapter(0, conn).CreateTable();
