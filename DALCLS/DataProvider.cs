@@ -28,6 +28,17 @@ namespace DALCLS
                 + " FROM " + table + " WHERE " + column + " ~ ('^' || $1 || '[0-9]+$')", prefix);
         }
 
+        // A column type that a caller passes: type quoted as a name, len its length or precision ("50", "18,2"; "" for none), read as numbers.
+        public static string ColumnType(string type, string len)
+        {
+            string kieu = QuoteName(type);
+            if (!string.IsNullOrEmpty(len))
+            {
+                kieu += "(" + string.Join(",", Array.ConvertAll(len.Split(','), so => int.Parse(so).ToString())) + ")";
+            }
+            return kieu;
+        }
+
         public static bool TableExists(string table)
         {
             return (bool)GetScalar("SELECT EXISTS (SELECT 1 FROM information_schema.tables WHERE table_schema = current_schema() AND table_name = $1)", table);

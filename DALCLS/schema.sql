@@ -408,7 +408,8 @@ CREATE TABLE IF NOT EXISTS dmnhanvien (
     thuchienxn boolean NOT NULL DEFAULT false,
     camthuchien boolean NOT NULL DEFAULT false,
     pttt boolean NOT NULL DEFAULT false,
-    mamay text
+    mamay text,
+    chuky bytea
 );
 
 -- The hours of the day in which a staff member may not examine.
@@ -511,14 +512,26 @@ CREATE TABLE IF NOT EXISTS chidinhcls (
     PRIMARY KEY (mabn, makb, macls, ngaykcb)
 );
 
--- Imaging examinations of a visit; manv_th is who performed it.
+-- Imaging examinations of a visit: the result that manv_th gave on ngaycd, its films and abnormal finding (mabt), the sample image;
+-- layso once the queue number was taken, dakhoa once locked, huy once cancelled, and when and by whom the result was handed over.
 CREATE TABLE IF NOT EXISTS pskhamha (
     mabn text NOT NULL,
     makb text NOT NULL,
     macls text NOT NULL,
     ngaykcb timestamp NOT NULL,
+    maba text,
+    ngaycd timestamp,
     manv_th text,
     taikhoan_th text,
+    mota_text text,
+    rtf text,
+    hinhmau bytea,
+    layso integer NOT NULL DEFAULT 0,
+    dakhoa numeric NOT NULL DEFAULT 0,
+    huy boolean NOT NULL DEFAULT false,
+    manv_traketqua text,
+    ngaytraketqua timestamp,
+    taikhoan_traketqua text,
     diung text,
     divat text,
     mota text,
@@ -982,6 +995,7 @@ CREATE TABLE IF NOT EXISTS pssangloc (
     maso text,
     ketqua text,
     manv_th text,
+    huy boolean NOT NULL DEFAULT false,
     thangkt text,
     namkt text,
     PRIMARY KEY (mabn, makb, macls, ngaykcb)
@@ -1063,4 +1077,52 @@ CREATE TABLE IF NOT EXISTS chucnang (
 CREATE TABLE IF NOT EXISTS dmcongviec (
     macv text PRIMARY KEY,
     tencv text
+);
+
+-- Laboratory examinations of a visit, one for each requesting doctor: who performed them (manv) and when (ngayxn), the Cobas
+-- sample id, whether the results are provisional (ketquatam), and the lock.
+CREATE TABLE IF NOT EXISTS pskhamxn (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    ngaykcb timestamp NOT NULL,
+    bschidinh text NOT NULL DEFAULT '',
+    manv text,
+    ngayxn timestamp,
+    ngaylv timestamp,
+    madt text,
+    soid text,
+    tenmay text,
+    ketquatam boolean NOT NULL DEFAULT false,
+    dakhoa numeric NOT NULL DEFAULT 0,
+    thangkt text,
+    namkt text,
+    PRIMARY KEY (mabn, makb, ngaykcb, bschidinh)
+);
+
+-- The samples taken for a visit's tests (laymau 1 once taken, sdmau how much was used), and the reagents issued for them.
+CREATE TABLE IF NOT EXISTS psmauxn (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    ngaykcb timestamp NOT NULL,
+    macls text NOT NULL,
+    mamau text,
+    laymau integer NOT NULL DEFAULT 0,
+    sdmau numeric NOT NULL DEFAULT 0,
+    tenmay text,
+    ngaylv timestamp,
+    thangkt text,
+    namkt text,
+    PRIMARY KEY (mabn, makb, ngaykcb, macls)
+);
+
+CREATE TABLE IF NOT EXISTS hoachatxn (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    ngaykcb timestamp NOT NULL,
+    ngaylv timestamp NOT NULL,
+    makho text NOT NULL,
+    mahh text NOT NULL,
+    soluong numeric NOT NULL DEFAULT 0,
+    thangkt text,
+    namkt text
 );

@@ -11,25 +11,14 @@ namespace DALCLS.DataAdapter
         private const string BenhLy = "SELECT * FROM dmbenhly WHERE NOT xoa";
         private const string May = " AND macls IN (SELECT macls FROM cauhinhcls WHERE madv = $1 AND maphong = $2 AND tenmay = $3) ORDER BY macls, stt";
 
-        // A column type: type quoted as a name, len its length or precision ("50", "18,2"; "" for none), read as numbers.
-        private static string Kieu(string type, string len)
-        {
-            string kieu = DataProvider.QuoteName(type);
-            if (!string.IsNullOrEmpty(len))
-            {
-                kieu += "(" + string.Join(",", Array.ConvertAll(len.Split(','), so => int.Parse(so).ToString())) + ")";
-            }
-            return kieu;
-        }
-
         public void AddColumn(string colName, string type, string len)
         {
-            DataProvider.ExecuteNonQuery("ALTER TABLE dmbenhly ADD COLUMN IF NOT EXISTS " + DataProvider.QuoteName(colName) + " " + Kieu(type, len));
+            DataProvider.ExecuteNonQuery("ALTER TABLE dmbenhly ADD COLUMN IF NOT EXISTS " + DataProvider.QuoteName(colName) + " " + DataProvider.ColumnType(type, len));
         }
 
         public void AlterColumn(string colName, string type, string len)
         {
-            DataProvider.ExecuteNonQuery("ALTER TABLE dmbenhly ALTER COLUMN " + DataProvider.QuoteName(colName) + " TYPE " + Kieu(type, len));
+            DataProvider.ExecuteNonQuery("ALTER TABLE dmbenhly ALTER COLUMN " + DataProvider.QuoteName(colName) + " TYPE " + DataProvider.ColumnType(type, len));
         }
 
         // The services among macls (comma-separated) that have diagnoses of the kind maloai, comma-separated.
