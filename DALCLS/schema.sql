@@ -463,12 +463,16 @@ CREATE TABLE IF NOT EXISTS clsthuoc (
     PRIMARY KEY (macls, mahh)
 );
 
--- Laboratory stock of a period and store.
+-- Laboratory stock of a period and store: the lot (solo, handung) and its price, opening, in, out, closing, and the counted stock.
 CREATE TABLE IF NOT EXISTS pstonkhoxn (
     thangkt text NOT NULL,
     namkt text NOT NULL,
     makho text NOT NULL,
     mahh text NOT NULL,
+    solo text,
+    handung text,
+    dongia numeric NOT NULL DEFAULT 0,
+    thucte numeric,
     tondau numeric NOT NULL DEFAULT 0,
     nhap numeric NOT NULL DEFAULT 0,
     xuat numeric NOT NULL DEFAULT 0,
@@ -633,7 +637,7 @@ CREATE TABLE IF NOT EXISTS maytinh (
     diengiai text
 );
 
--- Kinds of laboratory test; sample kinds and how much of each reagent a sample uses.
+-- Kinds of laboratory test; sample kinds and how much of each reagent a sample uses (dungluong: how much one unit of the reagent holds).
 CREATE TABLE IF NOT EXISTS loaixn (
     maloaixn text PRIMARY KEY,
     tenloaixn text
@@ -648,6 +652,7 @@ CREATE TABLE IF NOT EXISTS quidoimau (
     mamau text NOT NULL,
     mahh text NOT NULL,
     soluong numeric NOT NULL DEFAULT 0,
+    dungluong numeric NOT NULL DEFAULT 0,
     PRIMARY KEY (mamau, mahh)
 );
 
@@ -929,6 +934,8 @@ CREATE TABLE IF NOT EXISTS covid (
     truongkhoaxetnghiem text,
     lanhdaodonvi text,
     loaidoituong integer,
+    gui_covid integer NOT NULL DEFAULT 0,
+    phieumoi integer NOT NULL DEFAULT 0,
     thangkt text,
     namkt text,
     PRIMARY KEY (mabn, makb, macls, ngaykcb)
@@ -1125,4 +1132,51 @@ CREATE TABLE IF NOT EXISTS hoachatxn (
     soluong numeric NOT NULL DEFAULT 0,
     thangkt text,
     namkt text
+);
+
+-- System parameters (tents: name, giatri: value, loai: its kind), and the hospital logo as the parameter LOGO's hinh.
+CREATE TABLE IF NOT EXISTS system (
+    tents text PRIMARY KEY,
+    giatri text,
+    diengiai text,
+    loai text,
+    module text,
+    hinh bytea
+);
+
+-- The counters that call patients, and the patients of a room sent to each counter (quay 0: not yet).
+CREATE TABLE IF NOT EXISTS dmquay (
+    quay numeric PRIMARY KEY,
+    hoten text
+);
+
+CREATE TABLE IF NOT EXISTS quaydieuphoi (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    maphong text NOT NULL,
+    hoten text,
+    stt numeric NOT NULL DEFAULT 0,
+    quay numeric NOT NULL DEFAULT 0,
+    ngay timestamp NOT NULL DEFAULT now(),
+    PRIMARY KEY (mabn, makb, maphong)
+);
+
+-- The descriptions of a visit's laboratory results of a kind, for each attempt (lanthu): when tested, by whom, when handed over,
+-- whether sent by text message, and how many PDF files they make.
+CREATE TABLE IF NOT EXISTS psmotaxn (
+    mabn text NOT NULL,
+    makb text NOT NULL,
+    ngaykcb timestamp NOT NULL,
+    maloai text NOT NULL,
+    lanthu integer NOT NULL DEFAULT 1,
+    ngayxn timestamp,
+    manv text,
+    mota text,
+    ngaytraketqua timestamp,
+    taikhoan_traketqua text,
+    dagui_sms boolean NOT NULL DEFAULT false,
+    sofile numeric NOT NULL DEFAULT 0,
+    thangkt text,
+    namkt text,
+    PRIMARY KEY (mabn, makb, ngaykcb, maloai, lanthu)
 );

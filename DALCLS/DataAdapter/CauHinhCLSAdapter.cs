@@ -70,7 +70,6 @@ namespace DALCLS.DataAdapter
             return new DmLoaiCLSAdapter().GetDataIn(madv, maphong, tenmay);
         }
 
-        // The kinds of the workstation's services, as a comma-separated list.
         public string GetLoaiCLS(string tenmay)
         {
             return Convert.ToString(DataProvider.GetScalar("SELECT string_agg(DISTINCT c.maloai, ',') FROM cauhinhcls h JOIN dmcls c ON c.macls = h.macls WHERE h.tenmay = $1", tenmay));
@@ -81,7 +80,6 @@ namespace DALCLS.DataAdapter
             return Convert.ToDecimal(DataProvider.GetScalar("SELECT pacs FROM cauhinhcls" + May + " AND macls = $4", madv, maphong, tenmay, macls));
         }
 
-        // The drugs and supplies that each service uses, with their names.
         public DataTable GetThuocVTYTCLS()
         {
             return new DmThuocAdapter().GetDataCLSThuoc();

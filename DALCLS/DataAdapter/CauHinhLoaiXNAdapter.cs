@@ -21,13 +21,11 @@ namespace DALCLS.DataAdapter
             return DataProvider.GetTable("SELECT c.maloaixn, l.tenloaixn FROM cauhinhloaixn c LEFT JOIN loaixn l ON l.maloaixn = c.maloaixn WHERE c.tenmay = $1 ORDER BY c.maloaixn", tenmay);
         }
 
-        // The workstation's kinds as a comma-separated list of codes.
         public string GetCauHinhLoaiXN(string tenmay)
         {
             return Convert.ToString(DataProvider.GetScalar("SELECT string_agg(maloaixn, ',' ORDER BY maloaixn) FROM cauhinhloaixn WHERE tenmay = $1", tenmay));
         }
 
-        // The names of the workstation's kinds, comma-separated.
         public string GetDienGiai(string tenmay)
         {
             return Convert.ToString(DataProvider.GetScalar("SELECT string_agg(l.tenloaixn, ', ' ORDER BY c.maloaixn) FROM cauhinhloaixn c JOIN loaixn l ON l.maloaixn = c.maloaixn"

@@ -12,7 +12,6 @@ namespace DALCLS.DataAdapter
             return Convert.ToString(DataProvider.GetScalar("SELECT " + column + " FROM cauhinhmay" + May, tenmay, tenmayw));
         }
 
-        // Lets folder hold paths of any length.
         public void AlterSizeColumnFolder()
         {
             DataProvider.ExecuteNonQuery("ALTER TABLE cauhinhmay ALTER COLUMN folder TYPE text");

@@ -26,7 +26,6 @@ namespace DALCLS.DataAdapter
             return DataProvider.GetTable("SELECT * FROM cauhinhsatim WHERE loai = $1 ORDER BY thutu", loai);
         }
 
-        // Writes the name, unit and display flag of each measurement (loai, thutu) of dt.
         public void UpdateCauHinh(DataTable dt)
         {
             DataProvider.ExecuteEachRow("UPDATE cauhinhsatim SET chiso = $3, donvi = $4, hienthi = $5 WHERE loai = $1 AND thutu = $2", dt, "loai", "thutu", "chiso", "donvi", "hienthi");

@@ -12,7 +12,6 @@ namespace DALCLS.DataAdapter
             return DataProvider.GetTable("SELECT h.macls, c.tencls, h.manv FROM cauhinhthuchienxn h LEFT JOIN dmcls c ON c.macls = h.macls WHERE h.tenmay = $1 ORDER BY h.macls", tenmay);
         }
 
-        // The staff who perform the workstation's tests of the kind maloai.
         public DataTable GetNhanVien(string tenmay, string maloai)
         {
             return DataProvider.GetTable("SELECT DISTINCT n.manv, n.holot || ' ' || n.ten AS hoten FROM cauhinhthuchienxn h JOIN dmcls c ON c.macls = h.macls"

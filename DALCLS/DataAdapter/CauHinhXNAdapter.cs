@@ -61,7 +61,6 @@ namespace DALCLS.DataAdapter
             return DataProvider.GetTable("SELECT v.macls, c.tencls, v.thutu FROM cauhinhvisinh v LEFT JOIN dmcls c ON c.macls = v.macls ORDER BY v.thutu, v.macls");
         }
 
-        // The services of the kind that no slot holds.
         public DataTable GetChuaCauHinhXN(string maloai)
         {
             return DataProvider.GetTable(ChuaCauHinh + "macls NOT IN (SELECT macls FROM cauhinhxn WHERE macls IS NOT NULL) ORDER BY macls", maloai);
@@ -82,14 +81,12 @@ namespace DALCLS.DataAdapter
             return DataProvider.GetTable("SELECT x.*, c.tencls FROM cauhinhxn x LEFT JOIN dmcls c ON c.macls = x.macls WHERE x.maloai = $1 ORDER BY x.thutu", filter.ToString());
         }
 
-        // Adds soluong slots after the kind's last.
         public void Insert(string maloai, int soluong)
         {
             DataProvider.ExecuteNonQuery("INSERT INTO cauhinhxn (maloai, thutu) SELECT $1, m.thutu + g FROM (SELECT COALESCE(MAX(thutu), 0) AS thutu FROM cauhinhxn"
                 + " WHERE maloai = $1) AS m, generate_series(1, $2) AS g", maloai, soluong);
         }
 
-        // Adds the microbiology services (kind VS) that the microbiology settings lack.
         public void InsertCauHinhViSinh()
         {
             DataProvider.ExecuteNonQuery("INSERT INTO cauhinhvisinh (macls) SELECT macls FROM dmcls WHERE maloai = 'VS' ON CONFLICT DO NOTHING");
@@ -126,7 +123,6 @@ namespace DALCLS.DataAdapter
             }
         }
 
-        // Empties the kind's slots.
         public void Update(string maloai)
         {
             DataProvider.ExecuteNonQuery("UPDATE cauhinhxn SET macls = NULL, macls37 = NULL WHERE maloai = $1", maloai);

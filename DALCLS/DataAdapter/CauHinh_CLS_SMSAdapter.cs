@@ -10,13 +10,11 @@ namespace DALCLS.DataAdapter
             return (bool)DataProvider.GetScalar("SELECT EXISTS (SELECT 1 FROM cauhinh_cls_sms WHERE macls = $1 AND sms)", macls);
         }
 
-        // Every service with its flag.
         public DataTable GetCLS_SMS()
         {
             return DataProvider.GetTable("SELECT c.macls, c.tencls, COALESCE(s.sms, false) AS sms FROM dmcls c LEFT JOIN cauhinh_cls_sms s ON s.macls = c.macls ORDER BY c.macls");
         }
 
-        // Writes the sms flag of each macls in dt.
         public void Update(DataTable dt)
         {
             DataProvider.ExecuteEachRow("INSERT INTO cauhinh_cls_sms (macls, sms) VALUES ($1, $2) ON CONFLICT (macls) DO UPDATE SET sms = $2", dt, "macls", "sms");

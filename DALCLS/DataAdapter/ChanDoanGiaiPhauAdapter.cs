@@ -23,7 +23,6 @@ namespace DALCLS.DataAdapter
             DataProvider.ExecuteNonQuery("ALTER TABLE sinhthiet ADD COLUMN IF NOT EXISTS yeucau text");
         }
 
-        // Lets the diagnosis hold text of any length.
         public void AlterColumn()
         {
             DataProvider.ExecuteNonQuery("ALTER TABLE sinhthiet ALTER COLUMN chandoangiaiphaubenh TYPE text");
@@ -86,7 +85,6 @@ namespace DALCLS.DataAdapter
                 + " ELSE CAST(ngaykcb AS date) BETWEEN CAST($3 AS date) AND CAST($4 AS date) END ORDER BY ngaykcb", thangkt, namkt, tungay, denngay, bcthang);
         }
 
-        // The request part of the biopsy, as Insert wrote it.
         public DataTable GetThongTin(string mabn, string makb, string macls, DateTime ngaykcb)
         {
             return DataProvider.GetTable("SELECT mabn, makb, macls, ngaykcb, " + YeuCau + ", manvchidinh FROM sinhthiet" + Key, mabn, makb, macls, ngaykcb);
@@ -118,7 +116,6 @@ namespace DALCLS.DataAdapter
                 quatrinhdieutri, nhanxetdaithelaysinhthiet, ketqualantruoc, chandoanlamsang, manvchidinh);
         }
 
-        // Takes the workstation's requests that it began and never performed back to requested.
         public void ReSetDaTH(string tenmay)
         {
             DataProvider.ExecuteNonQuery("UPDATE chidinhcls SET dath = 0, tenmay = NULL WHERE tenmay = $1 AND dath = 1", tenmay);

@@ -64,7 +64,6 @@ namespace DALCLS.DataAdapter
             DataProvider.ExecuteNonQuery("CREATE INDEX IF NOT EXISTS chidinhcls_tenmay_dath ON chidinhcls (tenmay, dath)");
         }
 
-        // Adds the columns that the ids at the PACS and Cobas, the diagnosis and the waiver need.
         public void UpdateStruct()
         {
             DataProvider.ExecuteNonQuery("ALTER TABLE chidinhcls ADD COLUMN IF NOT EXISTS idpacs text, ADD COLUMN IF NOT EXISTS idcobas text,"
@@ -151,7 +150,6 @@ namespace DALCLS.DataAdapter
             return DataProvider.GetTable("SELECT DISTINCT c.mabn, c.makb, b.hoten" + ChiDinh + " WHERE c.thangkt = $1 AND c.namkt = $2 AND NOT c.dathu ORDER BY c.mabn", thangkt, namkt);
         }
 
-        // The unpaid requests themselves.
         public DataTable GetBenhNhanChuaThuVPLoadGrid(string thangkt, string namkt)
         {
             return DataProvider.GetTable("SELECT c.*, d.tencls, b.hoten" + ChiDinh + " WHERE c.thangkt = $1 AND c.namkt = $2 AND NOT c.dathu ORDER BY c.mabn, c.ngaykcb", thangkt, namkt);
@@ -182,7 +180,6 @@ namespace DALCLS.DataAdapter
             return Convert.ToInt32(DataProvider.GetScalar("SELECT dath FROM chidinhcls" + Key, mabn, makb, macls, ngaykcb));
         }
 
-        // The requests that the workstation is performing on the working day.
         public DataTable GetDangThucHien(string tenmay, string madv, string maphong, DateTime ngaylv)
         {
             return DataProvider.GetTable("SELECT c.*, d.tencls, b.hoten" + ChiDinh + " WHERE c.tenmay = $1 AND c.dath = 1 AND CAST(c.ngaykcb AS date) = CAST($4 AS date)"
@@ -209,7 +206,6 @@ namespace DALCLS.DataAdapter
             return GetCot("idpacs", mabn, makb, macls, ngaykcb);
         }
 
-        // The workstation that is performing the request; "" where none is.
         public string GetMayDangThucHien(string mabn, string makb, string macls, DateTime ngaykcb)
         {
             return Convert.ToString(DataProvider.GetScalar("SELECT tenmay FROM chidinhcls" + Key + " AND dath = 1", mabn, makb, macls, ngaykcb));
@@ -227,13 +223,11 @@ namespace DALCLS.DataAdapter
                 maloai, ngaykcb);
         }
 
-        // The value of one column of the request; column is quoted as a name.
         public string GetThongTinColumn(string mabn, string makb, string macls, DateTime ngaykcb, string column)
         {
             return GetCot(DataProvider.QuoteName(column), mabn, makb, macls, ngaykcb);
         }
 
-        // Takes the room's requests of the visit at ngaykcb back to requested.
         public void SetChuaTH(string mabn, string makb, string maphong, DateTime ngaykcb)
         {
             DataProvider.ExecuteNonQuery("UPDATE chidinhcls SET dath = 0, tenmay = NULL WHERE mabn = $1 AND makb = $2 AND maphong = $3 AND ngaykcb = $4", mabn, makb, maphong, ngaykcb);
@@ -263,7 +257,6 @@ namespace DALCLS.DataAdapter
                 + " AND CAST(c.ngaykcb AS date) = CAST($1 AS date) AND c.maphong IS NULL" + XN, ngaykcb, maphong);
         }
 
-        // Writes the diagnosis on the visit's requests at ngaykcb.
         public void Update(string mabn, string makb, DateTime ngaykcb, string maicd, string chandoan)
         {
             DataProvider.ExecuteNonQuery("UPDATE chidinhcls SET maicd = $4, chandoan = $5 WHERE mabn = $1 AND makb = $2 AND ngaykcb = $3", mabn, makb, ngaykcb, maicd, chandoan);
@@ -356,7 +349,6 @@ namespace DALCLS.DataAdapter
             return DataProvider.GetTable("SELECT c.*, d.tencls" + ChiDinh + TienSu, mabn, tenmay, madv, maphong);
         }
 
-        // The patient's earlier imaging results of the services that the workstation performs.
         public DataTable GetTienSuCLS(string mabn, string tenmay, string madv, string maphong)
         {
             return DataProvider.GetTable(KhamHA + TienSu, mabn, tenmay, madv, maphong);
@@ -480,7 +472,6 @@ namespace DALCLS.DataAdapter
             return GetLuot("c.macls, d.tencls", XN, tungay, denngay, loai, thangkt, namkt, madv);
         }
 
-        // The same, by kind of test.
         public DataTable GetLuotXetNghiemTongHop(DateTime tungay, DateTime denngay, int loai, string thangkt, string namkt, string madv)
         {
             return GetLuot("l.maloai, l.tenloai", XN, tungay, denngay, loai, thangkt, namkt, madv);
@@ -492,7 +483,6 @@ namespace DALCLS.DataAdapter
             return GetLuot("c.macls, d.tencls", " AND l.makho = $7", tungay, denngay, -1, thangkt, namkt, "", kho);
         }
 
-        // The same, by kind.
         public DataTable GetTienCLS4(DateTime tungay, DateTime denngay, string kho, string thangkt, string namkt)
         {
             return GetLuot("l.maloai, l.tenloai", " AND l.makho = $7", tungay, denngay, -1, thangkt, namkt, "", kho);

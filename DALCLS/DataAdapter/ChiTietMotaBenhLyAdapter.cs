@@ -27,7 +27,6 @@ namespace DALCLS.DataAdapter
             return Convert.ToDecimal(DataProvider.GetScalar("SELECT MAX(stt) FROM chitietmotabenhly WHERE mamt = $1", value.ToString()));
         }
 
-        // The lines, with their template's name, of the services that the workstation performs.
         public DataTable GetMoTaBenhLy(string madv, string maphong, string tenmay)
         {
             return DataProvider.GetTable("SELECT c.*, m.tenmt FROM chitietmotabenhly c LEFT JOIN dmmotabenhly m ON m.mamt = c.mamt WHERE c.macls IN"

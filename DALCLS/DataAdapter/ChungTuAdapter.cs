@@ -24,7 +24,6 @@ namespace DALCLS.DataAdapter
             return (bool)DataProvider.GetScalar("SELECT EXISTS (SELECT 1 FROM chungtu WHERE sohd = $1)", sohd);
         }
 
-        // The book's transfer vouchers (loai 3) of the period.
         public DataTable GetChungTuXuatDieuVe(String thangkt, String namkt, string kyhieu)
         {
             return DataProvider.GetTable("SELECT * FROM chungtu" + Ky + " AND kyhieu = $3 AND loai = 3 ORDER BY ngay, sohd", thangkt, namkt, kyhieu);
@@ -71,7 +70,6 @@ namespace DALCLS.DataAdapter
             Write(Them, objChungTu, dt, new DataTable());
         }
 
-        // A voucher of the imaging book.
         public void InsertXQ(Entity.ChungTu objChungTu, DataTable dt)
         {
             objChungTu.kyhieu = "XQ";
@@ -99,7 +97,6 @@ namespace DALCLS.DataAdapter
             Write(Sua, objChungTu, new DataTable(), new DataTable());
         }
 
-        // Rewrites the voucher with the lines of dt in place of those it had.
         public void Update(Entity.ChungTu objChungTu, DataTable dt)
         {
             Write(Sua, objChungTu, dt, GetDataBy(objChungTu.sohd));

@@ -43,7 +43,6 @@ namespace DALCLS.DataAdapter
             return (bool)DataProvider.GetScalar("SELECT EXISTS (SELECT 1 FROM dmbenhly WHERE mabl = $1 AND NOT xoa)", mabl);
         }
 
-        // Every diagnosis, with chon true for those the staff member keeps at hand.
         public DataTable GetCauHinhBenhLy(string manv)
         {
             return DataProvider.GetTable("SELECT b.*, c.mabl IS NOT NULL AS chon FROM dmbenhly b LEFT JOIN benhlychon c ON c.mabl = b.mabl AND c.manv = $1"
@@ -79,7 +78,6 @@ namespace DALCLS.DataAdapter
             return DataProvider.GetTable(BenhLy + " AND mabl = $1", filter.ToString());
         }
 
-        // The diagnoses of the services that the workstation performs.
         public DataTable GetDataIn(string madv, string maphong, string tenmay)
         {
             return DataProvider.GetTable(BenhLy + May, madv, maphong, tenmay);
@@ -102,7 +100,6 @@ namespace DALCLS.DataAdapter
                 objDmBenhLy.mabl, objDmBenhLy.tenbl, objDmBenhLy.maloai, objDmBenhLy.macls, objDmBenhLy.stt);
         }
 
-        // Whether the service has diagnoses.
         public bool MaCLS(string macls)
         {
             return (bool)DataProvider.GetScalar("SELECT EXISTS (" + BenhLy + " AND macls = $1)", macls);
@@ -120,7 +117,6 @@ namespace DALCLS.DataAdapter
             objNhatKyAdapter.Insert(new Entity.NhatKy(taikhoan, tenmay, "dmbenhly", "Update", objDmBenhLy.mabl + " " + objDmBenhLy.tenbl));
         }
 
-        // Puts the diagnoses of dt (its mabl) in place of those the staff member keeps at hand.
         public void UpdateCauHinh(DataTable dt, string manv)
         {
             DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
@@ -133,7 +129,6 @@ namespace DALCLS.DataAdapter
             });
         }
 
-        // Writes the stt of each mabl in dt.
         public void UpdateSTT(DataTable dt)
         {
             DataProvider.ExecuteEachRow("UPDATE dmbenhly SET stt = $2 WHERE mabl = $1", dt, "mabl", "stt");

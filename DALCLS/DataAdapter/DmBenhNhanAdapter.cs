@@ -66,7 +66,6 @@ namespace DALCLS.DataAdapter
                 + " AND t.bhyt > 0 AND NOT c.khongthanh)", mabn, makb, ngaychidinh, bschidinh, macls);
         }
 
-        // Whether an imaging request of the visit at that time is one that insurance does not pay.
         public Boolean CheckHAKhongThanhBHYT(string mabn, string makb, DateTime ngaychidinh)
         {
             return Check("SELECT EXISTS (SELECT 1" + ChiDinh + Key + " AND l.diengiai IN ('HA', 'CN') AND c.khongthanh)", mabn, makb, ngaychidinh);
@@ -98,7 +97,6 @@ namespace DALCLS.DataAdapter
             return Check("SELECT EXISTS (SELECT 1" + ChiDinh + Key + " AND c.bschidinh = $4 AND c.macls = $5 AND c.noitru <> 0)", mabn, makb, ngaychidinh, bschidinh, macls);
         }
 
-        // Whether samples have been taken for the visit.
         public Boolean LayMau(string mabn, string makb)
         {
             return Check("SELECT EXISTS (SELECT 1 FROM pssttcls WHERE mabn = $1 AND makb = $2 AND giolaymau IS NOT NULL)", mabn, makb);
@@ -164,7 +162,6 @@ namespace DALCLS.DataAdapter
             return Convert.ToString(ConCot("hoten", mabn, maba));
         }
 
-        // The newborn the request is for.
         public string GetMaCon(string mabn, string makb, string macls, DateTime ngaykcb)
         {
             return Convert.ToString(DataProvider.GetScalar("SELECT macon FROM chidinhcls WHERE mabn = $1 AND makb = $2 AND macls = $3 AND ngaykcb = $4", mabn, makb, macls, ngaykcb));
@@ -187,7 +184,6 @@ namespace DALCLS.DataAdapter
                 + " WHERE p.mabn = $1 AND p.makb = $2", mabn, makb));
         }
 
-        // The newborn's age today, as GetTuoi writes it.
         public string GetTuoi_Con(string mabn, string maba)
         {
             return Convert.ToString(ConCot(string.Format(Tuoi, "CURRENT_DATE", "ngaysinh"), mabn, maba));
@@ -371,7 +367,6 @@ namespace DALCLS.DataAdapter
                 mabn, makb, ngaykcb, loai);
         }
 
-        // The reagents that the tests of the day used up, by item.
         public DataTable GetDuyetXuatKho(DateTime ngayxn)
         {
             return DataProvider.GetTable("SELECT q.mahh, t.tenhh, t.dvt, SUM(q.soluong) AS soluong FROM kqxetnghiem k JOIN dmcls d ON d.macls = k.macls"

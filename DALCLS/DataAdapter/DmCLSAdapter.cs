@@ -148,7 +148,6 @@ namespace DALCLS.DataAdapter
             return Convert.ToInt32(DataProvider.GetScalar("SELECT gioitinh FROM dmcls WHERE macls = $1", macls));
         }
 
-        // The name of the service's kind of surgery.
         public string GetLoaiPT_TT(string macls)
         {
             return Convert.ToString(DataProvider.GetScalar("SELECT p.tenloai FROM dmcls c JOIN dmloaipt p ON p.maloai = c.maloaipt WHERE c.macls = $1", macls));
@@ -174,7 +173,6 @@ namespace DALCLS.DataAdapter
             return GetCot("tencls", macls);
         }
 
-        // How many times each service was tested between the two days of the period.
         public DataTable GetTheXetNghiem(DateTime tungay, DateTime denngay, string thangkt, string namkt)
         {
             return DataProvider.GetTable("SELECT k.macls, c.tencls, COUNT(*) AS soluong FROM kqxetnghiem k LEFT JOIN dmcls c ON c.macls = k.macls"
@@ -319,7 +317,6 @@ namespace DALCLS.DataAdapter
 
         #region Machines
 
-        // The imaging and functional kinds with their machine codes.
         public DataTable GetCLS_HA_CN_LoaiCLSMaMay()
         {
             return DataProvider.GetTable("SELECT l.maloai, l.tenloai, m.mamay FROM dmloaicls l LEFT JOIN loaiclsmamay m ON m.maloai = l.maloai"
@@ -366,7 +363,6 @@ namespace DALCLS.DataAdapter
             return Convert.ToString(DataProvider.GetScalar("SELECT mamay FROM maymanv WHERE manv = $1 AND maloaicls = $2", manv, maloaicls));
         }
 
-        // The machines that laboratory tests run on.
         public DataTable GetMaMayXN()
         {
             return DataProvider.GetTable("SELECT * FROM dmmay WHERE mamay IN (SELECT mamay FROM dmcls" + XN + ") ORDER BY mamay");

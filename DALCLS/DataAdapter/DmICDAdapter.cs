@@ -20,7 +20,6 @@ namespace DALCLS.DataAdapter
             return DataProvider.GetTable("SELECT maicd, tenicd, manhom FROM dmicd ORDER BY maicd");
         }
 
-        // The codes with the names of their group and chapter.
         public DataTable GetICD()
         {
             return DataProvider.GetTable("SELECT i.maicd, i.tenicd, n.manhom, n.tennhom, c.machuong, c.tenchuong FROM dmicd i"
@@ -39,7 +38,6 @@ namespace DALCLS.DataAdapter
                 + " LEFT JOIN icdchon c ON c.maicd = i.maicd AND c.manv = $1 ORDER BY i.maicd", manv);
         }
 
-        // Replaces the staff member's codes with the maicd of dt.
         public void InsertICDChon(DataTable dt, string manv)
         {
             DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)

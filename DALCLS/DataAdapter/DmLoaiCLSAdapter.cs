@@ -7,7 +7,6 @@ namespace DALCLS.DataAdapter
     {
         private const string Them = "INSERT INTO dmloaicls (maloai, tenloai, diengiai) VALUES ($1, $2, $3) ON CONFLICT (maloai) DO NOTHING";
 
-        // Adds the kind of magnetic resonance imaging where it is missing.
         public void CreateMRI()
         {
             DataProvider.ExecuteNonQuery(Them, "MRI", "Cộng hưởng từ", "HA");
@@ -45,14 +44,12 @@ namespace DALCLS.DataAdapter
             return DataProvider.GetTable("SELECT * FROM dmloaicls WHERE " + DataProvider.QuoteName(column) + " = $1 ORDER BY maloai", filter.ToString());
         }
 
-        // The kinds of the services that the unit, room and workstation perform.
         public DataTable GetDataIn(string madv, string maphong, string tenmay)
         {
             return DataProvider.GetTable("SELECT * FROM dmloaicls WHERE maloai IN (SELECT c.maloai FROM cauhinhcls h JOIN dmcls c ON c.macls = h.macls"
                 + " WHERE h.madv = $1 AND h.maphong = $2 AND h.tenmay = $3) ORDER BY maloai", madv, maphong, tenmay);
         }
 
-        // The imaging and functional kinds with their stores.
         public DataTable GetDataKhoHA_CN()
         {
             return DataProvider.GetTable("SELECT l.maloai, l.tenloai, l.diengiai, l.makho, k.tenkho FROM dmloaicls l LEFT JOIN dmkhoql k ON k.makho = l.makho"
@@ -100,7 +97,6 @@ namespace DALCLS.DataAdapter
             DataProvider.ExecuteNonQuery("UPDATE dmloaicls SET makho = (SELECT makho FROM dmloaicls WHERE maloai = 'DC') WHERE maloai IN ('DT', 'DN') AND makho IS NULL");
         }
 
-        // Writes the tenphieukq of each maloai in dt.
         public void UpdateTenPhieuKetQua(DataTable dt)
         {
             DataProvider.ExecuteEachRow("UPDATE dmloaicls SET tenphieukq = $2 WHERE maloai = $1", dt, "maloai", "tenphieukq");

@@ -88,7 +88,6 @@ namespace DALCLS.DataAdapter
             return Convert.ToString(DataProvider.GetScalar("SELECT manv FROM dmnhanvien WHERE taikhoan = $1", taikhoan));
         }
 
-        // Names of all staff, by first name.
         public DataTable GetNhanVien()
         {
             return DataProvider.GetTable("SELECT manv, holot || ' ' || ten AS hoten FROM dmnhanvien ORDER BY ten, holot");
@@ -115,7 +114,6 @@ namespace DALCLS.DataAdapter
             return DataProvider.GetTable(NhanVien + " WHERE camthuchien ORDER BY manv");
         }
 
-        // The hours in which each staff member may not examine, with their names.
         public DataTable GetNhanVienCauHinhKhoa()
         {
             return DataProvider.GetTable("SELECT k.manv, n.holot || ' ' || n.ten AS hoten, k.tugio, k.tuphut, k.dengio, k.denphut FROM cauhinhkhoakham k"
@@ -132,7 +130,6 @@ namespace DALCLS.DataAdapter
             return DataProvider.GetTable(NhanVien + " WHERE mamay IS NOT NULL ORDER BY manv");
         }
 
-        // The staff who perform surgeries and procedures.
         public DataTable GetTT_PT()
         {
             return DataProvider.GetTable(NhanVien + " WHERE pttt ORDER BY manv");
@@ -163,7 +160,6 @@ namespace DALCLS.DataAdapter
             DataProvider.ExecuteNonQuery("INSERT INTO cauhinhkhoakham (manv, tugio, tuphut, dengio, denphut) VALUES ($1, $2, $3, $4, $5)", manv, tugio, tuphut, dengio, denphut);
         }
 
-        // Sets the staff member's password.
         public void Update(string manv, string newpass)
         {
             DataProvider.ExecuteNonQuery("UPDATE dmnhanvien SET matkhau = $2 WHERE manv = $1", manv, newpass);

@@ -7,7 +7,6 @@ namespace DALCLS.DataAdapter
     {
         private const string Thuoc = "SELECT * FROM dmthuoc";
 
-        // Every drug and supply with its film size.
         public DataTable GetCauHinhCoPhim()
         {
             return DataProvider.GetTable("SELECT mahh, tenhh, cophim FROM dmthuoc ORDER BY mahh");
@@ -41,7 +40,6 @@ namespace DALCLS.DataAdapter
                 + " AND k.makho = $3 AND t.tenhh ILIKE '%' || $4 || '%' ORDER BY t.tenhh", thangkt, namkt, makho, filter);
         }
 
-        // The drugs and supplies that each service uses.
         public DataTable GetDataCLSThuoc()
         {
             return DataProvider.GetTable("SELECT c.macls, c.mahh, t.tenhh, t.dvt, c.soluong FROM clsthuoc c JOIN dmthuoc t ON t.mahh = c.mahh ORDER BY c.macls, c.mahh");
@@ -55,7 +53,6 @@ namespace DALCLS.DataAdapter
                 + " GROUP BY t.mahh, t.tenhh, t.cophim ORDER BY t.mahh", thangkt, namkt, loaiphim);
         }
 
-        // Writes the cophim of each mahh in dt.
         public void UpdateCoPhim(DataTable dt)
         {
             DataProvider.ExecuteEachRow("UPDATE dmthuoc SET cophim = $2 WHERE mahh = $1", dt, "mahh", "cophim");

@@ -41,7 +41,6 @@ namespace DALCLS.DataAdapter
             DataProvider.ExecuteNonQuery("DELETE FROM phimmacdinh WHERE macls NOT IN (SELECT macls FROM dmcls) OR maphim NOT IN (SELECT maphim FROM dmphim)");
         }
 
-        // Lets maphim take codes of any length.
         public void DoiDoRongMaPhim()
         {
             DataProvider.ExecuteNonQuery("ALTER TABLE phimmacdinh ALTER COLUMN maphim TYPE text");

@@ -114,7 +114,6 @@ namespace DALCLS.DataAdapter
             return DataProvider.GetTable(Don + " WHERE CAST(ngaykcb AS date) = CAST($1 AS date) ORDER BY sttngay", ngaykcb);
         }
 
-        // The orders of the day whose results have been read back.
         public DataTable GetDataKQ(DateTime ngaykcb)
         {
             return DataProvider.GetTable(Don + " WHERE CAST(ngaykcb AS date) = CAST($1 AS date) AND astm_ketqua IS NOT NULL ORDER BY sttngay", ngaykcb);

@@ -91,7 +91,6 @@ namespace DALCLS.DataAdapter
             return DataProvider.ColumnExists("pskhamha", "ketluan_plaintext");
         }
 
-        // Sets the period of each result from the periods that its date lies in.
         public void ResetThangKT()
         {
             DataProvider.ExecuteNonQuery("UPDATE pskhamha h SET thangkt = t.thangkt, namkt = t.namkt FROM thangkt t WHERE CAST(h.ngaykcb AS date) BETWEEN t.tungay AND t.denngay");
@@ -335,7 +334,6 @@ namespace DALCLS.DataAdapter
             return GetDanhSachDinhMucMayBHYT(mamay, ngaycd).Rows.Count;
         }
 
-        // The day's results whose services send their results by text message and that have not been sent.
         public DataTable GetDanhSachSMS(DateTime ngaykcb, string thangkt, string namkt)
         {
             return DataProvider.GetTable(KhamHA + CJoin + Ky + " AND CAST(h.ngaykcb AS date) = CAST($3 AS date) AND NOT c.dagui_sms"

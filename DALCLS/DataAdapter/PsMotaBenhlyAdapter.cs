@@ -35,7 +35,6 @@ namespace DALCLS.DataAdapter
                 mabn, makb, ngaychidinh, macls);
         }
 
-        // The lines of the results that were cancelled on the working day, of the services that the workstation performs.
         public DataTable GetMoTaHuyKetQua(DateTime ngaylv, string madv, string maphong, string tenmay)
         {
             return DataProvider.GetTable("SELECT p.* FROM psmotabenhly p JOIN pskhamha h USING (mabn, makb, macls, ngaykcb) WHERE h.huy AND CAST(h.ngaykcb AS date) = CAST($1 AS date)"

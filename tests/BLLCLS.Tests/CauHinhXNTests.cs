@@ -34,7 +34,7 @@ namespace BLLCLS.Tests
             Assert.False(objCauHinhXN.ExistsSTT("HH", 4));
             Assert.Equal("3", objCauHinhXN.Exists("XN-HC", "HH"));
             Assert.Equal("1", objCauHinhXN.Exists37("22.0121", "HH"));
-            Assert.Equal("XN-TC", Assert.Single(objCauHinhXN.GetChuaCauHinhXN("HH").Select())["macls"]);
+            Assert.Equal("XN-TC", Assert.Single(objCauHinhXN.GetChuaCauHinhXN("HH").Select("macls LIKE 'XN-%'"))["macls"]);
             objCauHinhXN.Update("HH");
             Assert.Equal("", objCauHinhXN.Exists("XN-HC", "HH"));
         }

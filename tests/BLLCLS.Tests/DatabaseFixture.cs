@@ -22,6 +22,8 @@ namespace BLLCLS.Tests
             DataProvider.ExecuteNonQuery(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "schema.sql")));
             new DALCLS.DataAdapter.BatThuongAdapter().CreateTable();
             new DALCLS.DataAdapter.PsCoBasAdapter().CreateTable();
+            new DALCLS.DataAdapter.SoCobasAdapter().CreateTable();
+            new DALCLS.DataAdapter.PsTonKhoXQAdapter().CreateTable();
             new DALCLS.DataAdapter.PsHDXNCLSAdapter().CreateTable();
             new DALCLS.DataAdapter.BiRadsAdapter().CreateTable();
             new DALCLS.DataAdapter.CauHinhLoaiXNAdapter().CreateTable();

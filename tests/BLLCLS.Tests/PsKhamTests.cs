@@ -76,7 +76,7 @@ namespace BLLCLS.Tests
         {
             DateTime ngaykcb = new DateTime(2026, 12, 17, 10, 0, 0);
             DataProvider.ExecuteNonQuery("INSERT INTO dmcls (macls, mamau) VALUES ('XN-HC2', 'M-HC'); INSERT INTO quidoimau (mamau, mahh, soluong) VALUES ('M-HC', 'HC-A', 2);"
-                + " INSERT INTO pstonkhoxn (thangkt, namkt, makho, mahh, toncuoi) VALUES ('12', '2026', 'K-XN', 'HC-A', 3)");
+                + " INSERT INTO pstonkhoxn (thangkt, namkt, makho, mahh, tondau, toncuoi) VALUES ('12', '2026', 'K-XN', 'HC-A', 3, 3)");
             PsMauXN objPsMauXN = new PsMauXN();
             DataTable dichvu = Table("macls", "XN-HC2");
             Assert.True(objPsMauXN.CheckHoaChat("BN-MX", "KB1", "12", "2026", ngaykcb, dichvu));
