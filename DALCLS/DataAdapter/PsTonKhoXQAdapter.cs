@@ -32,11 +32,6 @@ namespace DALCLS.DataAdapter
             return (bool)DataProvider.GetScalar("SELECT EXISTS (SELECT 1 FROM pstonkhoxq" + Ky + ")", thangkt, namkt);
         }
 
-        public DataTable GetData()
-        {
-            return DataProvider.GetTable("SELECT * FROM pstonkhoxq ORDER BY namkt, thangkt, maphim");
-        }
-
         public DataTable GetData(string thangkt, string namkt)
         {
             return DataProvider.GetTable("SELECT * FROM pstonkhoxq" + Ky + " ORDER BY maphim", thangkt, namkt);
