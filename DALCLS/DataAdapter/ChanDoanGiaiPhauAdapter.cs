@@ -153,12 +153,7 @@ namespace DALCLS.DataAdapter
                 {
                     return;
                 }
-                DataProvider.ExecuteNonQuery(tran, "DELETE FROM ekip WHERE id = $1", soluutru);
-                foreach (DataRow row in dtEkip.Rows)
-                {
-                    DataProvider.ExecuteNonQuery(tran, "INSERT INTO ekip (id, manv, loai, mabn, makb, thangkt, namkt) VALUES ($1, $2, $3, $4, $5, $6, $7)",
-                        soluutru, row["manv"], row["loai"], mabn, makb, thangkt, namkt);
-                }
+                EkipAdapter.Replace(tran, soluutru, mabn, makb, null, null, 0, thangkt, namkt, dtEkip);
             });
             return count > 0;
         }

@@ -384,12 +384,7 @@ namespace DALCLS.DataAdapter
                     + " EXCLUDED.maphim, EXCLUDED.soluong_phim, EXCLUDED.mabt, EXCLUDED.lanchup, EXCLUDED.noitru, EXCLUDED.thangkt, EXCLUDED.namkt, EXCLUDED.tenmay,"
                     + " EXCLUDED.sudungkho)", mabn, makb, macls, ngaykcb, diung, divat, ketluan, ketluan_plaintext, loidan, mota, taikhoan_th, manv_th, mabl, maphim,
                     soluong_phim, mabt, lanchup, noitru, thangkt, namkt, tenmay, sudungkho);
-                DataProvider.ExecuteNonQuery(tran, "DELETE FROM psmotabenhly" + Key, mabn, makb, macls, ngaykcb);
-                foreach (DataRow row in dtMoTa.Rows)
-                {
-                    DataProvider.ExecuteNonQuery(tran, "INSERT INTO psmotabenhly (mabn, makb, macls, ngaykcb, mamt, noidung) VALUES ($1, $2, $3, $4, $5, $6)",
-                        mabn, makb, macls, ngaykcb, row["mamt"], row["noidung"]);
-                }
+                PsMotaBenhlyAdapter.Replace(tran, mabn, makb, macls, ngaykcb, dtMoTa);
             });
             return count;
         }

@@ -36,6 +36,18 @@ namespace DALCLS.DataAdapter
                 + " VALUES ($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12)", manv, loai, id, thangkt, namkt, mabn, makb, maba, maloai, phauthuat, noitru, tien);
         }
 
+        // Puts the team of dtEkip (manv, loai) in place of the one kept under id, on the caller's transaction; phauthuat 1 for a surgery's team.
+        internal static void Replace(NpgsqlTransaction tran, string id, string mabn, string makb, string maba, string maloai, int phauthuat, string thangkt, string namkt,
+            DataTable dtEkip)
+        {
+            DataProvider.ExecuteNonQuery(tran, "DELETE FROM ekip WHERE id = $1", id);
+            foreach (DataRow row in dtEkip.Rows)
+            {
+                DataProvider.ExecuteNonQuery(tran, "INSERT INTO ekip (id, manv, loai, mabn, makb, maba, maloai, phauthuat, thangkt, namkt) VALUES ($1, $2, $3, $4, $5, $6, $7, $8, $9, $10)",
+                    id, row["manv"], row["loai"], mabn, makb, maba, maloai, phauthuat, thangkt, namkt);
+            }
+        }
+
         public void UpdateIDChiDinh(string mabn, string makb, string macls, DateTime ngaychidinh, string id)
         {
             DataProvider.ExecuteNonQuery(ChiDinh, mabn, makb, macls, ngaychidinh, id);

@@ -57,7 +57,7 @@ namespace DALCLS.DataAdapter
                     mabn, makb, maba, macls, ngaykcb, mast, ngaygiobd, ngaygiokt, ketluan, maicdt, kqcdoant, maicds, kqcdoans, mappdt, maloai, luocdo, danluu, bac,
                     ngayrutchi, ngaycatchi, khac, trinhtu, manv1, manv2, taikhoan, tenmay, mahsba, id, matb, matgtv, tinhhinhpt, maicd, kqcdoan, mappvc, madv,
                     thangkt, namkt, path);
-                InsertEkip(tran, id, mabn, makb, maba, maloai, thangkt, namkt, dtEkip);
+                EkipAdapter.Replace(tran, id, mabn, makb, maba, maloai, 1, thangkt, namkt, dtEkip);
             });
         }
 
@@ -66,16 +66,6 @@ namespace DALCLS.DataAdapter
         {
             DataProvider.ExecuteNonQuery("INSERT INTO phauthuat (mabn, makb, maba, macls, ngaykcb, maloai, taikhoan, tenmay, id, madv, thangkt, namkt)"
                 + " VALUES ($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12)", mabn, makb, maba, macls, ngayth, maloai, taikhoan, tenmay, id, madv, thangkt, namkt);
-        }
-
-        private void InsertEkip(NpgsqlTransaction tran, string id, string mabn, string makb, string maba, string maloai, string thangkt, string namkt, DataTable dtEkip)
-        {
-            DataProvider.ExecuteNonQuery(tran, "DELETE FROM ekip WHERE id = $1", id);
-            foreach (DataRow row in dtEkip.Rows)
-            {
-                DataProvider.ExecuteNonQuery(tran, "INSERT INTO ekip (id, manv, loai, mabn, makb, maba, maloai, thangkt, namkt, phauthuat) VALUES ($1, $2, $3, $4, $5, $6, $7, $8, $9, 1)",
-                    id, row["manv"], row["loai"], mabn, makb, maba, maloai, thangkt, namkt);
-            }
         }
 
         public void Update(string mabn, string makb, string maba, string mast, DateTime ngaygiobd, DateTime ngaygiokt, string maicdt, string kqcdoant, string maicds,
@@ -89,7 +79,7 @@ namespace DALCLS.DataAdapter
                     + " trinhtu = $18, tenmay = $19, matb = $21, matgtv = $22, tinhhinhpt = $23, mappvc = $24, madv = $25, thangkt = $26, namkt = $27, path = $28"
                     + " WHERE id = $20", mabn, makb, maba, mast, ngaygiobd, ngaygiokt, maicdt, kqcdoant, maicds, kqcdoans, maloai, luocdo, danluu, bac, ngayrutchi,
                     ngaycatchi, khac, trinhtu, tenmay, id, matb, matgtv, tinhhinhpt, mappvc, madv, thangkt, namkt, path);
-                InsertEkip(tran, id, mabn, makb, maba, maloai, thangkt, namkt, dtEkip);
+                EkipAdapter.Replace(tran, id, mabn, makb, maba, maloai, 1, thangkt, namkt, dtEkip);
             });
         }
     }

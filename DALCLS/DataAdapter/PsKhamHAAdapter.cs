@@ -44,12 +44,7 @@ namespace DALCLS.DataAdapter
         // Writes the description lines (dtMoTa: mamt, noidung) in place of the exam's, marks its request performed, and gives back its times.
         private static void WriteMoTa(NpgsqlTransaction tran, Entity.PsKhamHA o, DataTable dtMoTa, ref DataTable dtThoiGian)
         {
-            DataProvider.ExecuteNonQuery(tran, "DELETE FROM psmotabenhly" + Key, o.mabn, o.makb, o.macls, o.ngaykcb);
-            foreach (DataRow row in dtMoTa.Rows)
-            {
-                DataProvider.ExecuteNonQuery(tran, "INSERT INTO psmotabenhly (mabn, makb, macls, ngaykcb, mamt, noidung) VALUES ($1, $2, $3, $4, $5, $6)",
-                    o.mabn, o.makb, o.macls, o.ngaykcb, row["mamt"], row["noidung"]);
-            }
+            PsMotaBenhlyAdapter.Replace(tran, o.mabn, o.makb, o.macls, o.ngaykcb, dtMoTa);
             DataProvider.ExecuteNonQuery(tran, "UPDATE chidinhcls SET dath = 2" + Key, o.mabn, o.makb, o.macls, o.ngaykcb);
             dtThoiGian = DataProvider.GetTable(tran, "SELECT ngaykcb AS ngaychidinh, ngaycd AS ngaythuchien FROM pskhamha" + Key, o.mabn, o.makb, o.macls, o.ngaykcb);
         }
@@ -199,11 +194,7 @@ namespace DALCLS.DataAdapter
                 DataProvider.ExecuteNonQuery(tran, Them, Values(objPsKhamHA));
                 DataProvider.ExecuteNonQuery(tran, "UPDATE pskhamha SET taikhoan_th = $5, tenmay = $6, sudungkho = $7, hinhmau = $8, manv_traketqua = $9, ngaycd = COALESCE(ngaycd, $10)" + Key,
                     objPsKhamHA.mabn, objPsKhamHA.makb, objPsKhamHA.macls, objPsKhamHA.ngaykcb, taikhoan, tenmay, sudungkho, hinhmau, manv_traketqua, ngaylv);
-                foreach (DataRow row in dtEkip.Rows)
-                {
-                    DataProvider.ExecuteNonQuery(tran, "INSERT INTO ekip (id, manv, loai, mabn, makb, thangkt, namkt) VALUES ($1, $2, $3, $4, $5, $6, $7)",
-                        id, row["manv"], row["loai"], objPsKhamHA.mabn, objPsKhamHA.makb, objPsKhamHA.thangkt, objPsKhamHA.namkt);
-                }
+                EkipAdapter.Replace(tran, id, objPsKhamHA.mabn, objPsKhamHA.makb, null, null, 0, objPsKhamHA.thangkt, objPsKhamHA.namkt, dtEkip);
                 WriteMoTa(tran, objPsKhamHA, dtMoTa, ref thoigian);
             });
             dtThoiGian = thoigian;

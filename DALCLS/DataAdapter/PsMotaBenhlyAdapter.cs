@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using Npgsql;
 
 namespace DALCLS.DataAdapter
 {
@@ -51,6 +52,17 @@ namespace DALCLS.DataAdapter
         {
             return DataProvider.GetTable("SELECT p.*, s.thutu, s.donvi FROM psmotabenhly p JOIN cauhinhsatim s ON s.chiso = p.mamt" + PKey
                 + " ORDER BY s.thutu", mabn, makb, ngaychidinh, macls);
+        }
+
+        // Puts the lines of dtMoTa (mamt, noidung) in place of the exam's, on the caller's transaction.
+        internal static void Replace(NpgsqlTransaction tran, string mabn, string makb, string macls, DateTime ngaykcb, DataTable dtMoTa)
+        {
+            DataProvider.ExecuteNonQuery(tran, "DELETE FROM psmotabenhly" + Key, mabn, makb, ngaykcb, macls);
+            foreach (DataRow row in dtMoTa.Rows)
+            {
+                DataProvider.ExecuteNonQuery(tran, "INSERT INTO psmotabenhly (mabn, makb, ngaykcb, macls, mamt, noidung) VALUES ($1, $2, $3, $4, $5, $6)",
+                    mabn, makb, ngaykcb, macls, row["mamt"], row["noidung"]);
+            }
         }
 
         public void Insert(Entity.PsMotaBenhly objPsMotaBenhly)
