@@ -53,10 +53,7 @@ namespace BLLCLS.Tests
             objBenhLy.Add();
             objBenhLy.benhly = new DALCLS.Entity.DmBenhLy { mabl = objBenhLy.GetMaxBy("BL"), tenbl = "Loạn sản", maloai = "GPB", macls = "ST1" };
             objBenhLy.Add();
-            DataTable chon = new DataTable();
-            chon.Columns.Add("mabl");
-            chon.Rows.Add("BL002");
-            objBenhLy.UpdateCauHinh(chon, "NV-BL");
+            objBenhLy.UpdateCauHinh(Tables.Of("mabl", "BL002"), "NV-BL");
             objBenhLy.UpdateXoa("tk-bl", "MAY01");
 
             Assert.Equal("BL001", Assert.Single(objBenhLy.GetData((object)"ST1").Select())["mabl"]);

@@ -26,12 +26,8 @@ namespace BLLCLS.Tests
         public void KeepsAWorkstationsKindsOfTest()
         {
             DataProvider.ExecuteNonQuery("INSERT INTO loaixn VALUES ('HH', 'Huyết học'), ('SH', 'Sinh hóa')");
-            DataTable dt = new DataTable();
-            dt.Columns.Add("maloaixn");
-            dt.Rows.Add("SH");
-            dt.Rows.Add("HH");
             CauHinhLoaiXN objCauHinhLoaiXN = new CauHinhLoaiXN();
-            objCauHinhLoaiXN.Update("MAY-LX", dt);
+            objCauHinhLoaiXN.Update("MAY-LX", Tables.Of("maloaixn", "SH", "HH"));
 
             Assert.Equal("HH,SH", objCauHinhLoaiXN.GetCauHinhLoaiXN("MAY-LX"));
             Assert.Equal("Huyết học, Sinh hóa", objCauHinhLoaiXN.GetDienGiai("MAY-LX"));
@@ -55,11 +51,7 @@ namespace BLLCLS.Tests
         public void KeepsWhoPerformsAWorkstationsTests()
         {
             DataProvider.ExecuteNonQuery("INSERT INTO dmnhanvien (manv, holot, ten) VALUES ('NV-TX', 'Lý', 'Hà'); INSERT INTO dmcls (macls, maloai) VALUES ('TX-GLU', 'SH')");
-            DataTable dt = new DataTable();
-            dt.Columns.Add("macls");
-            dt.Columns.Add("manv");
-            dt.Rows.Add("TX-GLU", "NV-TX");
-            new CauHinhThucHienXNTenMay().Add(dt, "MAY-TX", "tk-tx", "Sinh hóa: Lý Hà");
+            new CauHinhThucHienXNTenMay().Add(Tables.Of("macls,manv", "TX-GLU", "NV-TX"), "MAY-TX", "tk-tx", "Sinh hóa: Lý Hà");
 
             Assert.Equal("Lý Hà", Assert.Single(new CauHinhThucHienXNTenMay().GetNhanVien("MAY-TX", "SH").Select())["hoten"]);
             Assert.Equal("Sinh hóa: Lý Hà", DataProvider.GetScalar("SELECT noidung FROM nhatky WHERE taikhoan = 'tk-tx'"));
@@ -70,12 +62,8 @@ namespace BLLCLS.Tests
         {
             DateTime ngaykcb = new DateTime(2026, 12, 6, 8, 0, 0);
             DataProvider.ExecuteNonQuery("INSERT INTO chidinhcls (mabn, makb, macls, ngaykcb) VALUES ('BN-SMS', 'KB1', 'SMS1', $1)", ngaykcb);
-            DataTable dt = new DataTable();
-            dt.Columns.Add("macls");
-            dt.Columns.Add("sms", typeof(bool));
-            dt.Rows.Add("SMS1", true);
             Cauhinh_CLS_SMS objSMS = new Cauhinh_CLS_SMS();
-            objSMS.Update(dt);
+            objSMS.Update(Tables.Of("macls,sms", "SMS1", true));
 
             Assert.True(objSMS.CheckSMS("SMS1"));
             Assert.Equal(1, objSMS.UpdateSMS("BN-SMS", "KB1", "SMS1", ngaykcb));

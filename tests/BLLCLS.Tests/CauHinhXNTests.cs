@@ -7,19 +7,6 @@ namespace BLLCLS.Tests
     [Collection("Database")]
     public class CauHinhXNTests
     {
-        private static DataTable Slots(string column, params object[] values)
-        {
-            DataTable dt = new DataTable();
-            dt.Columns.Add("maloai");
-            dt.Columns.Add("thutu", typeof(int));
-            dt.Columns.Add(column);
-            for (int i = 0; i < values.Length; i += 3)
-            {
-                dt.Rows.Add(values[i], values[i + 1], values[i + 2]);
-            }
-            return dt;
-        }
-
         [Fact]
         public void LaysServicesOutInTheSlotsOfTheirKind()
         {
@@ -27,8 +14,8 @@ namespace BLLCLS.Tests
             CauHinhXN objCauHinhXN = new CauHinhXN();
             objCauHinhXN.CreateTable(2, 0, 0, 0, 0, 0);
             objCauHinhXN.Add("HH", 1);
-            objCauHinhXN.Update(Slots("macls", "HH", 3, "XN-HC"), 0);
-            objCauHinhXN.Update(Slots("macls37", "HH", 1, "22.0121"), 1);
+            objCauHinhXN.Update(Tables.Of("maloai,thutu,macls", "HH", 3, "XN-HC"), 0);
+            objCauHinhXN.Update(Tables.Of("maloai,thutu,macls37", "HH", 1, "22.0121"), 1);
 
             Assert.True(objCauHinhXN.ExistsSTT("HH", 3));
             Assert.False(objCauHinhXN.ExistsSTT("HH", 4));
@@ -44,13 +31,9 @@ namespace BLLCLS.Tests
         {
             CauHinhXN objCauHinhXN = new CauHinhXN();
             objCauHinhXN.CreateTable(0, 0, 0, 0, 1, 0);
-            DataTable visinh = new DataTable();
-            visinh.Columns.Add("macls");
-            visinh.Columns.Add("thutu", typeof(int));
-            visinh.Rows.Add("VS-CAY", 1);
-            visinh.Rows.Add("VS-CAY", 2);
+            DataTable visinh = Tables.Of("macls,thutu", "VS-CAY", 1, "VS-CAY", 2);
 
-            Assert.ThrowsAny<Exception>(() => objCauHinhXN.Update(Slots("macls", "VS", 1, "VS-NHUOM"), visinh, 0));
+            Assert.ThrowsAny<Exception>(() => objCauHinhXN.Update(Tables.Of("maloai,thutu,macls", "VS", 1, "VS-NHUOM"), visinh, 0));
             Assert.Equal("", objCauHinhXN.Exists("VS-NHUOM", "VS"));
         }
     }

@@ -21,10 +21,7 @@ namespace BLLCLS.Tests
         {
             DateTime ngaykcb = new DateTime(2026, 12, 3, 10, 0, 0);
             objChanDoanGiaiPhau.Add("BN-GP", "KB1", "", 0, "GPB", ngaykcb, "Dạ dày", "Formol 10%", ngaykcb, true, "", "", "", "", "Viêm dạ dày", "NV-CD");
-            DataTable dtEkip = new DataTable();
-            dtEkip.Columns.Add("manv");
-            dtEkip.Columns.Add("loai");
-            dtEkip.Rows.Add("NV-PB", "Pha bệnh phẩm");
+            DataTable dtEkip = Tables.Of("manv,loai", "NV-PB", "Pha bệnh phẩm");
             Assert.False(objChanDoanGiaiPhau.ExistsSinhThiet_KetQua("BN-GP", "KB1", "GPB", ngaykcb));
 
             Assert.True(WriteResult("BN-GP", ngaykcb, dtEkip));
@@ -41,12 +38,7 @@ namespace BLLCLS.Tests
         [Fact]
         public void AnAbsentBiopsyGetsNoResultNorTeam()
         {
-            DataTable dtEkip = new DataTable();
-            dtEkip.Columns.Add("manv");
-            dtEkip.Columns.Add("loai");
-            dtEkip.Rows.Add("NV-X", "");
-
-            Assert.False(WriteResult("BN-VANG", new DateTime(2026, 12, 3), dtEkip));
+            Assert.False(WriteResult("BN-VANG", new DateTime(2026, 12, 3), Tables.Of("manv,loai", "NV-X", "")));
             Assert.Null(DataProvider.GetScalar("SELECT manv FROM ekip WHERE id = 'LT-BN-VANG'"));
         }
 

@@ -31,10 +31,7 @@ namespace BLLCLS.Tests
             objChiDinhCLS.SetDaKham("BN-CD", "KB1", "CD-XQ", ngaykcb, 1, "MAY-CD");
             Assert.Equal("MAY-CD", objChiDinhCLS.GetMayDangThucHien("BN-CD", "KB1", "CD-XQ", ngaykcb));
             Assert.False(objChiDinhCLS.CheckDelete("BN-CD", "KB1", "CD-XQ", ngaykcb));
-            DataTable dtMoTa = new DataTable();
-            dtMoTa.Columns.Add("mamt");
-            dtMoTa.Columns.Add("noidung");
-            dtMoTa.Rows.Add("MT-P", "Hai phổi sáng");
+            DataTable dtMoTa = Tables.Of("mamt,noidung", "MT-P", "Hai phổi sáng");
             Assert.Equal(1, UpdateHA("BN-CD", ngaykcb, dtMoTa, false));
             Assert.Equal(1, objChiDinhCLS.GetDaKham("BN-CD", "KB1", "CD-XQ", ngaykcb));
 

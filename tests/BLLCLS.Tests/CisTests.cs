@@ -11,11 +11,7 @@ namespace BLLCLS.Tests
     {
         private static DataTable Lines(params object[] mahhSoluong)
         {
-            DataTable dt = new DataTable();
-            foreach (string column in new[] { "mahh", "soluong", "giaxuat", "handung", "solo" })
-            {
-                dt.Columns.Add(column, column == "mahh" ? typeof(string) : typeof(object));
-            }
+            DataTable dt = Tables.Of("mahh,soluong,giaxuat,handung,solo");
             for (int i = 0; i < mahhSoluong.Length; i += 2)
             {
                 dt.Rows.Add(mahhSoluong[i], mahhSoluong[i + 1], 1000m, "12/2027", "L1");

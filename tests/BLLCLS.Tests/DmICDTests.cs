@@ -10,24 +10,13 @@ namespace BLLCLS.Tests
     {
         private readonly DmICD objDmICD = new DmICD();
 
-        private static DataTable Codes(params string[] maicd)
-        {
-            DataTable dt = new DataTable();
-            dt.Columns.Add("maicd");
-            foreach (string code in maicd)
-            {
-                dt.Rows.Add(code);
-            }
-            return dt;
-        }
-
         [Fact]
         public void KeepsAStaffMembersCodesAtHand()
         {
             DataProvider.ExecuteNonQuery("INSERT INTO dmchuongicd VALUES ('C10', 'Bệnh hô hấp'); INSERT INTO dmnhomicd VALUES ('J10-J18', 'Viêm phổi', 'C10');"
                 + " INSERT INTO dmicd VALUES ('J18', 'Viêm phổi', 'J10-J18'), ('J20', 'Viêm phế quản', 'J10-J18')");
-            objDmICD.InsertICDChon(Codes("J20"), "NV-ICD");
-            objDmICD.InsertICDChon(Codes("J18"), "NV-ICD");
+            objDmICD.InsertICDChon(Tables.Of("maicd", "J20"), "NV-ICD");
+            objDmICD.InsertICDChon(Tables.Of("maicd", "J18"), "NV-ICD");
 
             Assert.Equal("J18", Assert.Single(objDmICD.GetICDChon("NV-ICD").Select())["maicd"]);
             Assert.Equal(true, Assert.Single(objDmICD.GetICDChon2("NV-ICD").Select("maicd = 'J18'"))["chon"]);
@@ -39,9 +28,9 @@ namespace BLLCLS.Tests
         public void AFailingCodeKeepsTheCodesThatWereThere()
         {
             DataProvider.ExecuteNonQuery("INSERT INTO dmicd VALUES ('K35', 'Viêm ruột thừa', NULL)");
-            objDmICD.InsertICDChon(Codes("K35"), "NV-ICD2");
+            objDmICD.InsertICDChon(Tables.Of("maicd", "K35"), "NV-ICD2");
 
-            Assert.ThrowsAny<Exception>(() => objDmICD.InsertICDChon(Codes("A00", "A00"), "NV-ICD2"));
+            Assert.ThrowsAny<Exception>(() => objDmICD.InsertICDChon(Tables.Of("maicd", "A00", "A00"), "NV-ICD2"));
             Assert.Equal("K35", Assert.Single(objDmICD.GetICDChon("NV-ICD2").Select())["maicd"]);
         }
     }

@@ -10,18 +10,6 @@ namespace BLLCLS.Tests
     {
         private readonly DuTru objDuTru = new DuTru();
 
-        private static DataTable Lines(params object[] mahhSoluong)
-        {
-            DataTable dt = new DataTable();
-            dt.Columns.Add("mahh");
-            dt.Columns.Add("soluong", typeof(decimal));
-            for (int i = 0; i < mahhSoluong.Length; i += 2)
-            {
-                dt.Rows.Add(mahhSoluong[i], mahhSoluong[i + 1]);
-            }
-            return dt;
-        }
-
         private void Add(string madv, DateTime ngaylap, DataTable lines)
         {
             objDuTru.dutru = new DALCLS.Entity.DuTru { sohd = objDuTru.GetMaxSoHD("MAY-" + madv, "12", "X"), ngaylap = ngaylap, madv = madv, makho = "K-DT",
@@ -33,9 +21,9 @@ namespace BLLCLS.Tests
         public void WritesARequisitionWithItsLinesAndSumsThem()
         {
             DateTime ngaylap = new DateTime(2026, 12, 4, 9, 0, 0);
-            Add("DV-DT", ngaylap, Lines("H1", 5m, "H2", 1m));
-            Add("DV-DT", ngaylap, Lines("H1", 2m));
-            objDuTru.Update(Lines("H1", 3m));
+            Add("DV-DT", ngaylap, Tables.Of("mahh,soluong", "H1", 5m, "H2", 1m));
+            Add("DV-DT", ngaylap, Tables.Of("mahh,soluong", "H1", 2m));
+            objDuTru.Update(Tables.Of("mahh,soluong", "H1", 3m));
             objDuTru.UpdateDaIn("X12MAY-DV-DT001");
 
             Assert.Equal("X12MAY-DV-DT002", objDuTru.dutru.sohd);
@@ -51,14 +39,14 @@ namespace BLLCLS.Tests
         [Fact]
         public void AFailingLineLeavesTheRequisitionAsItWas()
         {
-            Add("DV-RB", new DateTime(2026, 12, 5), Lines("H1", 1m));
+            Add("DV-RB", new DateTime(2026, 12, 5), Tables.Of("mahh,soluong", "H1", 1m));
             string sohd = objDuTru.dutru.sohd;
             objDuTru.dutru.madv = "DV-DOI";
 
-            Assert.ThrowsAny<Exception>(() => objDuTru.Update(Lines("H3", 1m, "H3", 2m)));
+            Assert.ThrowsAny<Exception>(() => objDuTru.Update(Tables.Of("mahh,soluong", "H3", 1m, "H3", 2m)));
             Assert.Equal("DV-RB", DataProvider.GetScalar("SELECT madv FROM dutru WHERE sohd = $1", sohd));
             Assert.Equal("H1", Assert.Single(new DuTruCT().GetDataBy(sohd, "X", "12", "2026").Select())["mahh"]);
-            Assert.ThrowsAny<Exception>(() => Add("DV-RB2", new DateTime(2026, 12, 5), Lines("H1", 1m, "H1", 1m)));
+            Assert.ThrowsAny<Exception>(() => Add("DV-RB2", new DateTime(2026, 12, 5), Tables.Of("mahh,soluong", "H1", 1m, "H1", 1m)));
             Assert.False(objDuTru.CheckSoHD(objDuTru.dutru.sohd));
         }
     }

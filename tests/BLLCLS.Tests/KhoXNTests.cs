@@ -35,12 +35,7 @@ namespace BLLCLS.Tests
         public void ALockedPeriodTakesNoImport()
         {
             DataProvider.ExecuteNonQuery("INSERT INTO thangkt VALUES ('05', '2027', '2027-04-26', '2027-05-25', true), ('06', '2027', '2027-05-26', '2027-06-25', false)");
-            DataTable dt = new DataTable();
-            foreach (string column in new[] { "makho", "mahh", "solo", "handung", "dongia", "tondau" })
-            {
-                dt.Columns.Add(column, typeof(object));
-            }
-            dt.Rows.Add("K-I", "HC-I", "L1", "12/2028", 500m, 20m);
+            DataTable dt = Tables.Of("makho,mahh,solo,handung,dongia,tondau", "K-I", "HC-I", "L1", "12/2028", 500m, 20m);
             PsTonKhoXN objPsTonKhoXN = new PsTonKhoXN();
 
             Assert.False(objPsTonKhoXN.Import(dt, "tk-im", "MAY01", "05", "2027"));

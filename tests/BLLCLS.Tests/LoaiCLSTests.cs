@@ -16,11 +16,7 @@ namespace BLLCLS.Tests
             objLoaiCLS.Add();
             objLoaiCLS.loaicls.tenloai = "X quang thường";
             objLoaiCLS.Update();
-            DataTable dt = new DataTable();
-            dt.Columns.Add("maloai");
-            dt.Columns.Add("tenphieukq");
-            dt.Rows.Add("XQ", "PHIẾU KẾT QUẢ X QUANG");
-            objLoaiCLS.UpdateTenPhieuKetQua(dt);
+            objLoaiCLS.UpdateTenPhieuKetQua(Tables.Of("maloai,tenphieukq", "XQ", "PHIẾU KẾT QUẢ X QUANG"));
 
             Assert.Equal("X quang thường", objLoaiCLS.GetTenLoaiCLS("XQ"));
             Assert.Equal("PHIẾU KẾT QUẢ X QUANG", objLoaiCLS.GetValueColumn("tenphieukq", "maloai", "XQ"));

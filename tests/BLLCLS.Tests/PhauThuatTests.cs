@@ -12,9 +12,7 @@ namespace BLLCLS.Tests
 
         private static DataTable Team(params string[] manv)
         {
-            DataTable dt = new DataTable();
-            dt.Columns.Add("manv");
-            dt.Columns.Add("loai");
+            DataTable dt = Tables.Of("manv,loai");
             foreach (string nv in manv)
             {
                 dt.Rows.Add(nv, "Phụ mổ");

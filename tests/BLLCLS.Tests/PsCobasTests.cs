@@ -12,10 +12,7 @@ namespace BLLCLS.Tests
 
         private static DataTable Services(params string[] maclsIdcobas)
         {
-            DataTable dt = new DataTable();
-            dt.Columns.Add("macls");
-            dt.Columns.Add("idcobas");
-            dt.Columns.Add("soluong", typeof(decimal));
+            DataTable dt = Tables.Of("macls,idcobas,soluong");
             for (int i = 0; i < maclsIdcobas.Length; i += 2)
             {
                 dt.Rows.Add(maclsIdcobas[i], maclsIdcobas[i + 1], 1m);

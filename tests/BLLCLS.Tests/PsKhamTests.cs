@@ -9,21 +9,6 @@ namespace BLLCLS.Tests
     [Collection("Database")]
     public class PsKhamTests
     {
-        private static DataTable Table(string columns, params object[] values)
-        {
-            DataTable dt = new DataTable();
-            string[] names = columns.Split(',');
-            foreach (string name in names)
-            {
-                dt.Columns.Add(name, typeof(object));
-            }
-            for (int i = 0; i < values.Length; i += names.Length)
-            {
-                dt.Rows.Add(new ArraySegment<object>(values, i, names.Length).ToArray());
-            }
-            return dt;
-        }
-
         [Fact]
         public void WritesAnImagingResultAndCancelsIt()
         {
@@ -34,7 +19,7 @@ namespace BLLCLS.Tests
             objPsKhamHA.pskhamha = new DALCLS.Entity.PsKhamHA { mabn = "BN-HA", makb = "KB1", macls = "HA-SA", ngaykcb = ngaykcb, manv_th = "NV-HA", ketluan = "Gan nhiễm mỡ",
                 thangkt = "12", namkt = "2026" };
             DataTable dtThoiGian = null;
-            objPsKhamHA.Add(Table("mamt,noidung", "MT-GAN", "Gan tăng âm"), "tk-ha", "MAY-HA", "DV1", false, ngaykcb.AddHours(1), Table("manv,loai", "NV-HA", "Bác sĩ"),
+            objPsKhamHA.Add(Tables.Of("mamt,noidung", "MT-GAN", "Gan tăng âm"), "tk-ha", "MAY-HA", "DV1", false, ngaykcb.AddHours(1), Tables.Of("manv,loai", "NV-HA", "Bác sĩ"),
                 null, "NV-HA", ref dtThoiGian);
 
             Assert.True(objPsKhamHA.CheckTH("BN-HA", "KB1", "HA-SA", ngaykcb));
@@ -58,11 +43,11 @@ namespace BLLCLS.Tests
             PsKhamXN objPsKhamXN = new PsKhamXN();
             objPsKhamXN.pskhamxn = new DALCLS.Entity.PsKhamXN { mabn = "BN-XN", makb = "KB1", ngaykcb = ngaykcb, bschidinh = "BS1", manv = "NV-XN", ngayxn = ngaykcb.AddHours(2),
                 tenmay = "MAY-XN", thangkt = "12", namkt = "2026" };
-            objPsKhamXN.Add(Table("macls,ketqua", "XN-A", "5.4", "XN-B", "7.0"), "BH", "S9");
+            objPsKhamXN.Add(Tables.Of("macls,ketqua", "XN-A", "5.4", "XN-B", "7.0"), "BH", "S9");
 
             Assert.True(objPsKhamXN.CheckTH("BN-XN", "KB1", ngaykcb, "MAY-XN", "XN-B,XN-C"));
             Assert.Equal("5.4", objPsKhamXN.GetXetNghiem("BN-XN", "KB1", ngaykcb, "XN-A")["ketqua"]);
-            objPsKhamXN.HuyKetQua("BN-XN", "KB1", "NV-XN", "tk-xn", "MAY-XN", "Mai K", ngaykcb, ngaykcb.AddHours(2), Table("macls", "XN-A"), 0);
+            objPsKhamXN.HuyKetQua("BN-XN", "KB1", "NV-XN", "tk-xn", "MAY-XN", "Mai K", ngaykcb, ngaykcb.AddHours(2), Tables.Of("macls", "XN-A"), 0);
 
             Assert.Null(objPsKhamXN.GetXetNghiem("BN-XN", "KB1", ngaykcb, "XN-A"));
             Assert.Equal("0,2", DataProvider.GetScalar("SELECT string_agg(CAST(dath AS text), ',' ORDER BY macls) FROM chidinhcls WHERE mabn = 'BN-XN'"));
@@ -78,12 +63,12 @@ namespace BLLCLS.Tests
             DataProvider.ExecuteNonQuery("INSERT INTO dmcls (macls, mamau) VALUES ('XN-HC2', 'M-HC'); INSERT INTO quidoimau (mamau, mahh, soluong) VALUES ('M-HC', 'HC-A', 2);"
                 + " INSERT INTO pstonkhoxn (thangkt, namkt, makho, mahh, tondau, toncuoi) VALUES ('12', '2026', 'K-XN', 'HC-A', 3, 3)");
             PsMauXN objPsMauXN = new PsMauXN();
-            DataTable dichvu = Table("macls", "XN-HC2");
+            DataTable dichvu = Tables.Of("macls", "XN-HC2");
             Assert.True(objPsMauXN.CheckHoaChat("BN-MX", "KB1", "12", "2026", ngaykcb, dichvu));
             DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
             {
                 objPsMauXN.Add("BN-MX", "KB1", ngaykcb, ngaykcb, "12", "2026", dichvu, tran);
-                objPsMauXN.DuyetXuatKho("BN-MX", "KB1", ngaykcb, ngaykcb, "12", "2026", Table("makho,mahh,soluong", "K-XN", "HC-A", 2m), tran);
+                objPsMauXN.DuyetXuatKho("BN-MX", "KB1", ngaykcb, ngaykcb, "12", "2026", Tables.Of("makho,mahh,soluong", "K-XN", "HC-A", 2m), tran);
             });
 
             Assert.Equal(1m, DataProvider.GetScalar("SELECT toncuoi FROM pstonkhoxn WHERE mahh = 'HC-A'"));
@@ -91,7 +76,7 @@ namespace BLLCLS.Tests
             Assert.False(objPsMauXN.CheckHoaChat("BN-MX2", "KB1", "12", "2026", ngaykcb, dichvu));
             Assert.ThrowsAny<Exception>(() => DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
             {
-                objPsMauXN.DuyetXuatKho("BN-MX2", "KB1", ngaykcb, ngaykcb, "12", "2026", Table("makho,mahh,soluong", "K-XN", "HC-A", 2m), tran);
+                objPsMauXN.DuyetXuatKho("BN-MX2", "KB1", ngaykcb, ngaykcb, "12", "2026", Tables.Of("makho,mahh,soluong", "K-XN", "HC-A", 2m), tran);
             }));
             Assert.Equal(2m, Assert.Single(objPsMauXN.GetHoaChat(ngaykcb).Select())["soluong"]);
         }

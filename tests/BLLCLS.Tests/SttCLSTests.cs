@@ -19,10 +19,7 @@ namespace BLLCLS.Tests
 
         private static DataTable DichVu()
         {
-            DataTable dt = new DataTable();
-            dt.Columns.Add("macls");
-            dt.Rows.Add("LM-GLU");
-            return dt;
+            return Tables.Of("macls", "LM-GLU");
         }
 
         [Fact]

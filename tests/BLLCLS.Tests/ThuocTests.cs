@@ -15,11 +15,7 @@ namespace BLLCLS.Tests
         {
             DataProvider.ExecuteNonQuery("INSERT INTO dmthuoc (mahh, tenhh, khochan, loaiphim) VALUES ('PH1', 'Phim 35x43', 'KX', 'XQ'), ('PH2', 'Phim 24x30', 'KX', 'XQ'), ('TH1', 'Thuốc cản quang', 'KX', NULL);"
                 + " INSERT INTO pstonkhoxn (thangkt, namkt, makho, mahh, tondau, toncuoi) VALUES ('11', '2026', 'KX', 'PH1', 40, 40), ('11', '2026', 'KX2', 'PH1', 10, 10), ('10', '2026', 'KX', 'PH2', 5, 5)");
-            DataTable dt = new DataTable();
-            dt.Columns.Add("mahh");
-            dt.Columns.Add("cophim");
-            dt.Rows.Add("PH1", "35x43");
-            objThuoc.UpdateCoPhim(dt);
+            objThuoc.UpdateCoPhim(Tables.Of("mahh,cophim", "PH1", "35x43"));
 
             DataTable phim = objThuoc.GetPhim("11", "2026", "XQ");
             Assert.Equal(50m, phim.Select("mahh = 'PH1'")[0]["toncuoi"]);
