@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Npgsql;
 
 namespace DALCLS.DataAdapter
 {
@@ -19,26 +18,12 @@ namespace DALCLS.DataAdapter
 
         public void Insert(DataTable dt)
         {
-            DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
-            {
-                foreach (DataRow row in dt.Rows)
-                {
-                    DataProvider.ExecuteNonQuery(tran, "INSERT INTO visinh (mabn, makb, macls, ngaykcb, ketqua) VALUES ($1, $2, $3, $4, $5)",
-                        row["mabn"], row["makb"], row["macls"], row["ngaykcb"], row["ketqua"]);
-                }
-            });
+            DataProvider.ExecuteEachRow("INSERT INTO visinh (mabn, makb, macls, ngaykcb, ketqua) VALUES ($1, $2, $3, $4, $5)", dt, "mabn", "makb", "macls", "ngaykcb", "ketqua");
         }
 
         public void Update(DataTable dt)
         {
-            DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
-            {
-                foreach (DataRow row in dt.Rows)
-                {
-                    DataProvider.ExecuteNonQuery(tran, "UPDATE visinh SET ketqua = $5 WHERE mabn = $1 AND makb = $2 AND macls = $3 AND ngaykcb = $4",
-                        row["mabn"], row["makb"], row["macls"], row["ngaykcb"], row["ketqua"]);
-                }
-            });
+            DataProvider.ExecuteEachRow("UPDATE visinh SET ketqua = $5 WHERE mabn = $1 AND makb = $2 AND macls = $3 AND ngaykcb = $4", dt, "mabn", "makb", "macls", "ngaykcb", "ketqua");
         }
     }
 }
