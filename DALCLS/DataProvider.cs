@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Text.RegularExpressions;
 using Npgsql;
 
 namespace DALCLS
@@ -21,17 +22,21 @@ namespace DALCLS
             return "\"" + name.Replace("\"", "\"\"") + "\"";
         }
 
-        // The next code after the highest numeric code of table.column that starts with prefix: "BT" gives BT001, then BT002.
+        // The next code after the highest of table.column that is prefix and a number: "BT" gives BT001, then BT002.
         public static string NextCode(string table, string column, string prefix)
         {
-            return (string)GetScalar("SELECT $1 || lpad(CAST(COALESCE(MAX(CAST(substr(" + column + ", length($1) + 1) AS integer)), 0) + 1 AS text), 3, '0')"
-                + " FROM " + table + " WHERE " + column + " ~ ('^' || $1 || '[0-9]+$')", prefix);
+            return prefix + ((int)GetScalar("SELECT COALESCE(MAX(CAST(substr(" + column + ", length($1) + 1) AS integer)), 0) + 1"
+                + " FROM " + table + " WHERE " + column + " ~ ('^' || $1 || '([0-9]{3}|[1-9][0-9]{3,})$')", prefix)).ToString("000");
         }
 
-        // A column type that a caller passes: type quoted as a name, len its length or precision ("50", "18,2"; "" for none), read as numbers.
+        // A column type that a caller passes: type a plain name (letters, digits, spaces), len its length or precision ("50", "18,2"; "" for none), read as numbers.
         public static string ColumnType(string type, string len)
         {
-            string kieu = QuoteName(type);
+            if (!Regex.IsMatch(type, "^[A-Za-z0-9 ]+$"))
+            {
+                throw new ArgumentException(type);
+            }
+            string kieu = type;
             if (!string.IsNullOrEmpty(len))
             {
                 kieu += "(" + string.Join(",", Array.ConvertAll(len.Split(','), so => int.Parse(so).ToString())) + ")";

@@ -39,7 +39,7 @@ namespace DALCLS.DataAdapter
 
         public DataTable GetChuaCauHinh(int loai)
         {
-            return DataProvider.GetTable(DichVu + " AND s.macls IS NULL ORDER BY c.macls", loai);
+            return DataProvider.GetTable(DichVu + " AND c.macls NOT IN (SELECT macls FROM cauhinhsa) ORDER BY c.macls", loai);
         }
 
         public DataTable GetData(int loai)

@@ -122,7 +122,7 @@ namespace DALCLS.DataAdapter
             DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
             {
                 DataProvider.ExecuteNonQuery(tran, "DELETE FROM benhlychon WHERE manv = $1", manv);
-                foreach (DataRow row in dt.Rows)
+                foreach (DataRow row in dt.Select(dt.Columns.Contains("chon") ? "chon = true" : ""))
                 {
                     DataProvider.ExecuteNonQuery(tran, "INSERT INTO benhlychon (manv, mabl) VALUES ($1, $2)", manv, row["mabl"]);
                 }

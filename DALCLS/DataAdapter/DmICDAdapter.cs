@@ -43,7 +43,7 @@ namespace DALCLS.DataAdapter
             DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
             {
                 DataProvider.ExecuteNonQuery(tran, "DELETE FROM icdchon WHERE manv = $1", manv);
-                foreach (DataRow row in dt.Rows)
+                foreach (DataRow row in dt.Select(dt.Columns.Contains("chon") ? "chon = true" : ""))
                 {
                     DataProvider.ExecuteNonQuery(tran, "INSERT INTO icdchon (manv, maicd) VALUES ($1, $2)", manv, row["maicd"]);
                 }

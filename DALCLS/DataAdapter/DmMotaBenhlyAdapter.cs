@@ -28,7 +28,7 @@ namespace DALCLS.DataAdapter
         // The templates under the parent value.
         public DataTable GetData(object value)
         {
-            return DataProvider.GetTable(DanhSach + " AND macha = $1 ORDER BY stt", value.ToString());
+            return DataProvider.GetTable(DanhSach + " AND COALESCE(macha, '') = $1 ORDER BY stt", Convert.ToString(value));
         }
 
         public DataTable GetDataBy(object filter)
@@ -44,7 +44,7 @@ namespace DALCLS.DataAdapter
         // The highest place in the order under the parent value.
         public decimal GetMaxSTT(object value)
         {
-            return Convert.ToDecimal(DataProvider.GetScalar("SELECT MAX(stt) FROM dmmotabenhly WHERE macha = $1", value.ToString()));
+            return Convert.ToDecimal(DataProvider.GetScalar("SELECT MAX(stt) FROM dmmotabenhly WHERE COALESCE(macha, '') = $1", Convert.ToString(value)));
         }
 
         public string GetTenMT(string mamt)
@@ -68,8 +68,8 @@ namespace DALCLS.DataAdapter
         {
             DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
             {
-                DataProvider.ExecuteNonQuery(tran, "UPDATE dmmotabenhly SET stt = $3 WHERE macha = $1 AND mamt = $2", parent.ToString(), value1.ToString(), stt1);
-                DataProvider.ExecuteNonQuery(tran, "UPDATE dmmotabenhly SET stt = $3 WHERE macha = $1 AND mamt = $2", parent.ToString(), value2.ToString(), stt2);
+                DataProvider.ExecuteNonQuery(tran, "UPDATE dmmotabenhly SET stt = $3 WHERE COALESCE(macha, '') = $1 AND mamt = $2", Convert.ToString(parent), value1.ToString(), stt1);
+                DataProvider.ExecuteNonQuery(tran, "UPDATE dmmotabenhly SET stt = $3 WHERE COALESCE(macha, '') = $1 AND mamt = $2", Convert.ToString(parent), value2.ToString(), stt2);
             });
         }
 

@@ -16,7 +16,7 @@ namespace DALCLS.DataAdapter
 
         public void Delete(Entity.DmNhomThucHienHA objNhomThucHienHA)
         {
-            DataProvider.ExecuteNonQuery("DELETE FROM dmnhomthuchienha WHERE manhom = $1", objNhomThucHienHA.manhom);
+            DataProvider.ExecuteNonQuery("WITH ct AS (DELETE FROM dmnhomthuchienhact WHERE manhom = $1) DELETE FROM dmnhomthuchienha WHERE manhom = $1", objNhomThucHienHA.manhom);
         }
 
         public void DeleteChiTiet(string manhom, string macls)

@@ -8,6 +8,7 @@ namespace DALCLS.DataAdapter
     {
         public void CreateTable()
         {
+            new PsCoBasAdapter().CreateTable();
             DataProvider.ExecuteNonQuery("CREATE OR REPLACE VIEW socobas AS SELECT soid, mabn, ngaykcb, sttngay, CAST(EXTRACT(YEAR FROM ngaykcb) AS text) AS namkt,"
                 + " row_number() OVER (PARTITION BY EXTRACT(YEAR FROM ngaykcb) ORDER BY ngaykcb, soid) AS sonam FROM pscobas");
         }

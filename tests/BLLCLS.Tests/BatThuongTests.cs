@@ -33,6 +33,9 @@ namespace BLLCLS.Tests
             objBatThuong.Remove("tk-bt", "MAY-BT");
             Assert.Single(objBatThuong.GetData("DV1", "P1", "MAY-BT").Rows);
             Assert.Equal("Delete", DataProvider.GetScalar("SELECT tacvu FROM nhatky WHERE taikhoan = 'tk-bt' AND tenbang = 'dmbatthuong' ORDER BY id DESC LIMIT 1"));
+            Add("BT999", "MAY-KHAC");
+            Assert.Equal("BT1000", objBatThuong.GetMaxBy("BT"));
+            Assert.Equal("BT9001", objBatThuong.GetMaxBy("BT9"));
         }
     }
 }

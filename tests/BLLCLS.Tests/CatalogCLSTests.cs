@@ -63,9 +63,11 @@ namespace BLLCLS.Tests
         }
 
         [Fact]
-        public void AColumnTypeIsQuotedAndItsLengthReadAsNumbers()
+        public void AColumnTypeIsAPlainNameAndItsLengthReadAsNumbers()
         {
             BenhLy objBenhLy = new BenhLy();
+            objBenhLy.AddColumn("solan", "integer", "");
+            Assert.Throws<ArgumentException>(() => objBenhLy.AddColumn("x", "int; DROP TABLE dmbenhly", ""));
             objBenhLy.AddColumn("ghi chu", "varchar", "50");
             objBenhLy.AlterColumn("ghi chu", "varchar", "80");
 

@@ -88,11 +88,11 @@ namespace BLLCLS.Tests
         {
             DataProvider.ExecuteNonQuery("INSERT INTO dmcls (macls, tencls, maloai) VALUES ('SA-GAN', 'Siêu âm gan', 'SA'), ('SA-THAI', 'Siêu âm thai', 'SA')");
             CauHinhSA objCauHinhSA = new CauHinhSA();
-            objCauHinhSA.Cauhinhsa = new DALCLS.Entity.CauHinhSA { macls = "SA-GAN", loai = 1, mau = "Gan:" };
+            objCauHinhSA.Cauhinhsa = new DALCLS.Entity.CauHinhSA { macls = "SA-GAN", loai = 2, mau = "Gan:" };
             objCauHinhSA.Add();
             objCauHinhSA.Comment("mau", "Mẫu kết quả 'mặc định'");
 
-            Assert.Equal(1, objCauHinhSA.GetLoai("SA-GAN"));
+            Assert.Equal(2, objCauHinhSA.GetLoai("SA-GAN"));
             Assert.Empty(objCauHinhSA.GetChuaCauHinh(1).Select("macls = 'SA-GAN'"));
             Assert.Equal("Mẫu kết quả 'mặc định'", DataProvider.GetScalar("SELECT col_description('cauhinhsa'::regclass, 3)"));
             objCauHinhSA.Remove("tk-sa", "MAY01", "Xóa cấu hình", "SA-GAN");

@@ -21,7 +21,6 @@ namespace BLLCLS.Tests
             Environment.SetEnvironmentVariable("CLS_CONNECTION", builder.ConnectionString);
             DataProvider.ExecuteNonQuery(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "schema.sql")));
             new DALCLS.DataAdapter.BatThuongAdapter().CreateTable();
-            new DALCLS.DataAdapter.PsCoBasAdapter().CreateTable();
             new DALCLS.DataAdapter.SoCobasAdapter().CreateTable();
             new DALCLS.DataAdapter.PsTonKhoXQAdapter().CreateTable();
             new DALCLS.DataAdapter.PsHDXNCLSAdapter().CreateTable();

@@ -16,7 +16,10 @@ namespace BLLCLS.Tests
             DataProvider.ExecuteNonQuery("INSERT INTO dmchuongicd VALUES ('C10', 'Bệnh hô hấp'); INSERT INTO dmnhomicd VALUES ('J10-J18', 'Viêm phổi', 'C10');"
                 + " INSERT INTO dmicd VALUES ('J18', 'Viêm phổi', 'J10-J18'), ('J20', 'Viêm phế quản', 'J10-J18')");
             objDmICD.InsertICDChon(Tables.Of("maicd", "J20"), "NV-ICD");
-            objDmICD.InsertICDChon(Tables.Of("maicd", "J18"), "NV-ICD");
+            DataTable grid = objDmICD.GetICDChon2("NV-ICD");
+            grid.Rows[0]["chon"] = true;
+            grid.Rows[1]["chon"] = false;
+            objDmICD.InsertICDChon(grid, "NV-ICD");
 
             Assert.Equal("J18", Assert.Single(objDmICD.GetICDChon("NV-ICD").Select())["maicd"]);
             Assert.Equal(true, Assert.Single(objDmICD.GetICDChon2("NV-ICD").Select("maicd = 'J18'"))["chon"]);

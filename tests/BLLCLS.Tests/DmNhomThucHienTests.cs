@@ -29,6 +29,8 @@ namespace BLLCLS.Tests
             objDmNhomThucHien.RemoveChiTiet("CT001", "CT-BUNG");
             Assert.Equal("", objDmNhomThucHien.GetTenNhom("CT-BUNG"));
             Assert.Equal(1m, objDmNhomThucHien.KiemTraSoLuongToiDa("NV-CT", "CT-SO", ngaylv, "12", "2026"));
+            objDmNhomThucHien.Remove();
+            Assert.Equal(0m, objDmNhomThucHien.KiemTraSoLuongToiDa("NV-CT", "CT-SO", ngaylv, "12", "2026"));
         }
 
         [Fact]

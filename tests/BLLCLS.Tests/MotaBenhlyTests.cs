@@ -22,6 +22,8 @@ namespace BLLCLS.Tests
             Add("MT001", "MT", 1);
             Add(objMotaBenhly.GetMaxBy("MT"), "MT", objMotaBenhly.GetMaxSTT("MT") + 1);
             objMotaBenhly.Order("MT", "MT001", 2, "MT002", 1);
+            objMotaBenhly.Order(null, "MT", 3, "MT001", 9);
+            Assert.Equal(3m, objMotaBenhly.GetMaxSTT(""));
 
             DataTable dt = objMotaBenhly.GetData((object)"MT");
             Assert.Equal("MT002", dt.Rows[0]["mamt"]);
