@@ -477,7 +477,7 @@ CREATE TABLE IF NOT EXISTS pstonkhoxn (
     nhap numeric NOT NULL DEFAULT 0,
     xuat numeric NOT NULL DEFAULT 0,
     toncuoi numeric NOT NULL DEFAULT 0,
-    PRIMARY KEY (thangkt, namkt, makho, mahh)
+    UNIQUE NULLS NOT DISTINCT (thangkt, namkt, makho, mahh, solo, handung)
 );
 
 -- Requests of paraclinical services in a visit; madt is the patient category that pays, idekip the surgical team;

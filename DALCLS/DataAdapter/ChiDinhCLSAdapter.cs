@@ -377,13 +377,13 @@ namespace DALCLS.DataAdapter
                     return;
                 }
                 DataProvider.ExecuteNonQuery(tran, "INSERT INTO pskhamha (mabn, makb, macls, ngaykcb, diung, divat, ketluan, ketluan_plaintext, loidan, mota, taikhoan_th,"
-                    + " manv_th, mabl, maphim, soluong_phim, mabt, lanchup, noitru, thangkt, namkt, tenmay, sudungkho) VALUES ($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11,"
-                    + " $12, $13, $14, $15, $16, $17, $18, $19, $20, $21, $22) ON CONFLICT (mabn, makb, macls, ngaykcb) DO UPDATE SET (diung, divat, ketluan, ketluan_plaintext,"
+                    + " manv_th, mabl, maphim, soluong_phim, mabt, lanchup, noitru, thangkt, namkt, tenmay, sudungkho, ngaycd) VALUES ($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11,"
+                    + " $12, $13, $14, $15, $16, $17, $18, $19, $20, $21, $22, $23) ON CONFLICT (mabn, makb, macls, ngaykcb) DO UPDATE SET (diung, divat, ketluan, ketluan_plaintext,"
                     + " loidan, mota, taikhoan_th, manv_th, mabl, maphim, soluong_phim, mabt, lanchup, noitru, thangkt, namkt, tenmay, sudungkho) = (EXCLUDED.diung,"
                     + " EXCLUDED.divat, EXCLUDED.ketluan, EXCLUDED.ketluan_plaintext, EXCLUDED.loidan, EXCLUDED.mota, EXCLUDED.taikhoan_th, EXCLUDED.manv_th, EXCLUDED.mabl,"
                     + " EXCLUDED.maphim, EXCLUDED.soluong_phim, EXCLUDED.mabt, EXCLUDED.lanchup, EXCLUDED.noitru, EXCLUDED.thangkt, EXCLUDED.namkt, EXCLUDED.tenmay,"
-                    + " EXCLUDED.sudungkho)", mabn, makb, macls, ngaykcb, diung, divat, ketluan, ketluan_plaintext, loidan, mota, taikhoan_th, manv_th, mabl, maphim,
-                    soluong_phim, mabt, lanchup, noitru, thangkt, namkt, tenmay, sudungkho);
+                    + " EXCLUDED.sudungkho), ngaycd = COALESCE(pskhamha.ngaycd, $23)", mabn, makb, macls, ngaykcb, diung, divat, ketluan, ketluan_plaintext, loidan, mota, taikhoan_th,
+                    manv_th, mabl, maphim, soluong_phim, mabt, lanchup, noitru, thangkt, namkt, tenmay, sudungkho, ngaylv);
                 PsMotaBenhlyAdapter.Replace(tran, mabn, makb, macls, ngaykcb, dtMoTa);
             });
             return count;

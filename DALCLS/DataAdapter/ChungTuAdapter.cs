@@ -59,8 +59,9 @@ namespace DALCLS.DataAdapter
                 }
                 foreach (DataRow row in dt.Rows)
                 {
-                    DataProvider.ExecuteNonQuery(tran, "INSERT INTO chungtuct (sohd, mahh, soluong, giaxuat, handung, solo) VALUES ($1, $2, $3, $4, $5, $6)",
-                        objChungTu.sohd, row["mahh"], row["soluong"], row["giaxuat"], row["handung"], row["solo"]);
+                    DataProvider.ExecuteNonQuery(tran, "INSERT INTO chungtuct (sohd, mahh, soluong, giaxuat, handung, solo, mabn, makb, macls) VALUES ($1, $2, $3, $4, $5, $6, $7, $8, $9)",
+                        objChungTu.sohd, row["mahh"], row["soluong"], row["giaxuat"], row["handung"], row["solo"],
+                        dt.Columns.Contains("mabn") ? row["mabn"] : null, dt.Columns.Contains("makb") ? row["makb"] : null, dt.Columns.Contains("macls") ? row["macls"] : null);
                 }
             });
         }
@@ -86,10 +87,12 @@ namespace DALCLS.DataAdapter
         public void PhucHoiPhim(String mabn, String makb, String hoten, String macls, string sohd, string mahh, string tenhh, decimal giaxuat, string handung, string solo,
             decimal soluong, string thangkt, string namkt, string taikhoan, string tenmay)
         {
-            DataProvider.ExecuteNonQuery("UPDATE chungtuct SET phuchoi = true WHERE sohd = $1 AND mahh = $2 AND mabn = $3 AND makb = $4 AND macls = $5"
-                + " AND sohd IN (SELECT sohd FROM chungtu WHERE thangkt = $6 AND namkt = $7)", sohd, mahh, mabn, makb, macls, thangkt, namkt);
-            objNhatKyAdapter.Insert(new Entity.NhatKy(taikhoan, tenmay, "chungtuct", "PhucHoiPhim",
-                string.Format("{0} {1} {2}, {3}: {4} {5} {6} x {7} ({8}, {9})", mabn, hoten, makb, sohd, mahh, tenhh, soluong, giaxuat, handung, solo)));
+            if (DataProvider.ExecuteNonQuery("UPDATE chungtuct SET phuchoi = true WHERE sohd = $1 AND mahh = $2 AND mabn = $3 AND makb = $4 AND macls = $5"
+                + " AND sohd IN (SELECT sohd FROM chungtu WHERE thangkt = $6 AND namkt = $7)", sohd, mahh, mabn, makb, macls, thangkt, namkt) > 0)
+            {
+                objNhatKyAdapter.Insert(new Entity.NhatKy(taikhoan, tenmay, "chungtuct", "PhucHoiPhim",
+                    string.Format("{0} {1} {2}, {3}: {4} {5} {6} x {7} ({8}, {9})", mabn, hoten, makb, sohd, mahh, tenhh, soluong, giaxuat, handung, solo)));
+            }
         }
 
         public void Update(Entity.ChungTu objChungTu)

@@ -28,6 +28,9 @@ namespace DALCLS.DataAdapter
         private const string SinhThiet = "SELECT s.*, b.hoten FROM sinhthiet s LEFT JOIN dmbenhnhan b ON b.mabn = s.mabn";
         private const string KetQua = "SELECT k.*, d.tencls, d.maloai, d.dvt, d.trisobt FROM kqxetnghiem k JOIN dmcls d ON d.macls = k.macls"
             + " WHERE k.mabn = $1 AND k.makb = $2 AND k.ngaykcb = $3 AND k.thangkt = $4 AND k.namkt = $5";
+        // The results with their requests, a part's (dmcls.macha) being its parent's.
+        private const string SoXN = "SELECT k.*, d.tencls, b.hoten FROM kqxetnghiem k JOIN dmcls d ON d.macls = k.macls JOIN chidinhcls c ON c.mabn = k.mabn AND c.makb = k.makb"
+            + " AND c.ngaykcb = k.ngaykcb AND c.macls = COALESCE(d.macha, k.macls) LEFT JOIN dmbenhnhan b ON b.mabn = k.mabn";
         private const string Tuoi = "CASE WHEN age({0}, {1}) < interval '1 year' THEN EXTRACT(MONTH FROM age({0}, {1})) || ' tháng'"
             + " ELSE CAST(EXTRACT(YEAR FROM age({0}, {1})) AS text) END";
 
@@ -413,8 +416,7 @@ namespace DALCLS.DataAdapter
 
         public DataTable GetSoXetNghiem(DateTime tungay, DateTime denngay, string thangkt, string namkt, string maloai, string madt, string madv, int noitru, int bcthang)
         {
-            return DataProvider.GetTable("SELECT k.*, d.tencls, b.hoten FROM kqxetnghiem k JOIN chidinhcls c USING (mabn, makb, macls, ngaykcb) JOIN dmcls d ON d.macls = k.macls"
-                + " LEFT JOIN dmbenhnhan b ON b.mabn = k.mabn" + KyBaoCao("k") + " AND d.maloai = $6 AND c.madt = $7 AND c.madv = $8 AND c.noitru = $9"
+            return DataProvider.GetTable(SoXN + KyBaoCao("k") + " AND d.maloai = $6 AND c.madt = $7 AND c.madv = $8 AND c.noitru = $9"
                 + " ORDER BY k.ngaykcb, k.mabn, d.stt", tungay, denngay, thangkt, namkt, bcthang, maloai, madt, madv, noitru);
         }
 
@@ -422,8 +424,7 @@ namespace DALCLS.DataAdapter
         public DataSet GetSoXetNghiem14(DateTime tungay, DateTime denngay, string thangkt, string namkt, int bcthang, int noitru, string madt, string maloai)
         {
             DataSet ds = new DataSet();
-            DataTable ketqua = DataProvider.GetTable("SELECT k.*, d.tencls, b.hoten FROM kqxetnghiem k JOIN chidinhcls c USING (mabn, makb, macls, ngaykcb)"
-                + " JOIN dmcls d ON d.macls = k.macls LEFT JOIN dmbenhnhan b ON b.mabn = k.mabn" + KyBaoCao("k") + " AND c.noitru = $6 AND c.madt = $7 AND d.maloai = $8"
+            DataTable ketqua = DataProvider.GetTable(SoXN + KyBaoCao("k") + " AND c.noitru = $6 AND c.madt = $7 AND d.maloai = $8"
                 + " ORDER BY k.ngaykcb, k.mabn, d.stt", tungay, denngay, thangkt, namkt, bcthang, noitru, madt, maloai);
             ketqua.TableName = "ketqua";
             DataTable benhnhan = new DataView(ketqua).ToTable("benhnhan", true, "mabn", "makb", "ngaykcb", "hoten");

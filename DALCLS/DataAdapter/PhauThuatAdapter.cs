@@ -74,12 +74,14 @@ namespace DALCLS.DataAdapter
         {
             DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
             {
-                DataProvider.ExecuteNonQuery(tran, "UPDATE phauthuat SET mabn = $1, makb = $2, maba = $3, mast = $4, ngaygiobd = $5, ngaygiokt = $6, maicdt = $7,"
+                if (DataProvider.ExecuteNonQuery(tran, "UPDATE phauthuat SET mabn = $1, makb = $2, maba = $3, mast = $4, ngaygiobd = $5, ngaygiokt = $6, maicdt = $7,"
                     + " kqcdoant = $8, maicds = $9, kqcdoans = $10, maloai = $11, luocdo = $12, danluu = $13, bac = $14, ngayrutchi = $15, ngaycatchi = $16, khac = $17,"
                     + " trinhtu = $18, tenmay = $19, matb = $21, matgtv = $22, tinhhinhpt = $23, mappvc = $24, madv = $25, thangkt = $26, namkt = $27, path = $28"
                     + " WHERE id = $20", mabn, makb, maba, mast, ngaygiobd, ngaygiokt, maicdt, kqcdoant, maicds, kqcdoans, maloai, luocdo, danluu, bac, ngayrutchi,
-                    ngaycatchi, khac, trinhtu, tenmay, id, matb, matgtv, tinhhinhpt, mappvc, madv, thangkt, namkt, path);
-                EkipAdapter.Replace(tran, id, mabn, makb, maba, maloai, 1, thangkt, namkt, dtEkip);
+                    ngaycatchi, khac, trinhtu, tenmay, id, matb, matgtv, tinhhinhpt, mappvc, madv, thangkt, namkt, path) > 0)
+                {
+                    EkipAdapter.Replace(tran, id, mabn, makb, maba, maloai, 1, thangkt, namkt, dtEkip);
+                }
             });
         }
     }

@@ -54,8 +54,7 @@ namespace DALCLS.DataAdapter
                 {
                     DataProvider.ExecuteNonQuery(tran, "DELETE FROM pscobasct" + Key + " AND macls = $3", mabn, soid, row["macls"]);
                 }
-                DataProvider.ExecuteNonQuery(tran, "DELETE FROM pscobas" + Key + " AND makb = $3 AND ngaykcb = $4"
-                    + " AND NOT EXISTS (SELECT 1 FROM pscobasct ct WHERE ct.mabn = $1 AND ct.soid = $2)", mabn, soid, makb, ngaykcb);
+                DataProvider.ExecuteNonQuery(tran, "DELETE FROM pscobas" + Key + " AND NOT EXISTS (SELECT 1 FROM pscobasct ct WHERE ct.mabn = $1 AND ct.soid = $2)", mabn, soid);
             });
         }
 

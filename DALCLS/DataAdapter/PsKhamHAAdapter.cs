@@ -19,7 +19,7 @@ namespace DALCLS.DataAdapter
         private const string May = " AND CAST(h.ngaykcb AS date) = CAST($1 AS date) AND h.macls IN (SELECT macls FROM cauhinhcls WHERE madv = $2 AND maphong = $3 AND tenmay = $4)";
         // Results between two days ($1, $2) of the period ($3/$4): loai ($5) 0 outpatients, 1 inpatients, else both; $6, where not '', the unit; $7, where not '', the account.
         private const string Luot = "SELECT {0}, COUNT(*) AS soluot FROM {1} h JOIN chidinhcls c USING (mabn, makb, macls, ngaykcb) JOIN dmcls d ON d.macls = h.macls"
-            + " WHERE CAST(h.ngaykcb AS date) BETWEEN CAST($1 AS date) AND CAST($2 AS date) AND h.thangkt = $3 AND h.namkt = $4 AND ($5 NOT IN (0, 1) OR c.noitru = $5)"
+            + " WHERE NOT h.huy AND CAST(h.ngaykcb AS date) BETWEEN CAST($1 AS date) AND CAST($2 AS date) AND h.thangkt = $3 AND h.namkt = $4 AND ($5 NOT IN (0, 1) OR c.noitru = $5)"
             + " AND ($6 = '' OR c.madv = $6) AND ($7 = '' OR h.{2} = $7) GROUP BY {0} ORDER BY {0}";
         // The films that the results between two days ($1, $2) of the period ($3/$4) used, of the kind $5 (all where '').
         private const string Phim = "SELECT {0}, SUM(h.soluong_phim) AS soluong FROM pskhamha h JOIN dmcls d ON d.macls = h.macls LEFT JOIN dmbenhnhan b ON b.mabn = h.mabn"
@@ -28,7 +28,7 @@ namespace DALCLS.DataAdapter
         private const string Them = "INSERT INTO pskhamha (mabn, makb, macls, ngaykcb, maba, noitru, ngaycd, manv_th, diung, divat, mota, ketluan, ketluan_plaintext, loidan, mabl, maphim,"
             + " soluong_phim, mabt, lanchup, layso, thangkt, namkt) VALUES ($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17, $18, $19, $20, $21, $22)";
         private const string Sua = "UPDATE pskhamha SET (maba, noitru, ngaycd, manv_th, diung, divat, mota, ketluan, ketluan_plaintext, loidan, mabl, maphim, soluong_phim, mabt, lanchup,"
-            + " layso, thangkt, namkt) = ($5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17, $18, $19, $20, $21, $22)" + Key;
+            + " layso, thangkt, namkt, huy) = ($5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17, $18, $19, $20, $21, $22, false)" + Key;
 
         private static object[] Values(Entity.PsKhamHA o)
         {
@@ -169,13 +169,12 @@ namespace DALCLS.DataAdapter
         public void HuyKetQua(string mabn, string makb, string macls, string tencls, string taikhoan, string tenmay, string benhnhan, DateTime ngaykcb, DateTime ngaycd,
             string pathImageServer, string thangkt, string namkt)
         {
-            DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
+            if ((long)DataProvider.GetScalar("WITH h AS (UPDATE pskhamha SET huy = true, manv_th = NULL" + Key + " AND thangkt = $5 AND namkt = $6 RETURNING 1), c AS (UPDATE chidinhcls"
+                + " SET dath = 0" + Key + " AND EXISTS (SELECT 1 FROM h)) SELECT COUNT(*) FROM h", mabn, makb, macls, ngaykcb, thangkt, namkt) > 0)
             {
-                DataProvider.ExecuteNonQuery(tran, "UPDATE pskhamha SET huy = true, manv_th = NULL" + Key + " AND thangkt = $5 AND namkt = $6", mabn, makb, macls, ngaykcb, thangkt, namkt);
-                DataProvider.ExecuteNonQuery(tran, "UPDATE chidinhcls SET dath = 0" + Key, mabn, makb, macls, ngaykcb);
-            });
-            objNhatKyAdapter.Insert(new Entity.NhatKy(taikhoan, tenmay, "pskhamha", "HuyKetQua",
-                string.Format("{0} {1}, {2}, {3} {4}, {5:dd/MM/yyyy HH:mm}, {6:dd/MM/yyyy HH:mm}, {7}", mabn, benhnhan, makb, macls, tencls, ngaykcb, ngaycd, pathImageServer)));
+                objNhatKyAdapter.Insert(new Entity.NhatKy(taikhoan, tenmay, "pskhamha", "HuyKetQua",
+                    string.Format("{0} {1}, {2}, {3} {4}, {5:dd/MM/yyyy HH:mm}, {6:dd/MM/yyyy HH:mm}, {7}", mabn, benhnhan, makb, macls, tencls, ngaykcb, ngaycd, pathImageServer)));
+            }
         }
 
         public void Insert(Entity.PsKhamHA objPsKhamHA)
@@ -191,6 +190,7 @@ namespace DALCLS.DataAdapter
             string id = string.Format("{0}.{1}.{2:yyyyMMddHHmmss}", objPsKhamHA.mabn, objPsKhamHA.macls, objPsKhamHA.ngaykcb);
             DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
             {
+                DataProvider.ExecuteNonQuery(tran, "DELETE FROM pskhamha" + Key + " AND huy", objPsKhamHA.mabn, objPsKhamHA.makb, objPsKhamHA.macls, objPsKhamHA.ngaykcb);
                 DataProvider.ExecuteNonQuery(tran, Them, Values(objPsKhamHA));
                 DataProvider.ExecuteNonQuery(tran, "UPDATE pskhamha SET taikhoan_th = $5, tenmay = $6, sudungkho = $7, hinhmau = $8, manv_traketqua = $9, ngaycd = COALESCE(ngaycd, $10)" + Key,
                     objPsKhamHA.mabn, objPsKhamHA.makb, objPsKhamHA.macls, objPsKhamHA.ngaykcb, taikhoan, tenmay, sudungkho, hinhmau, manv_traketqua, ngaylv);
@@ -294,12 +294,12 @@ namespace DALCLS.DataAdapter
 
         public DataTable GetDanhSachBatThuong(string thangkt, string namkt)
         {
-            return DataProvider.GetTable(KhamHA + Ky + " AND h.mabt IS NOT NULL ORDER BY h.ngaykcb", thangkt, namkt);
+            return DataProvider.GetTable(KhamHA + Ky + " AND h.mabt IS NOT NULL AND NOT h.huy ORDER BY h.ngaykcb", thangkt, namkt);
         }
 
         public DataTable GetDanhSachBatThuong(string thangkt, string namkt, DateTime tungay, DateTime denngay)
         {
-            return DataProvider.GetTable(KhamHA + Ky + Ngay + " AND h.mabt IS NOT NULL ORDER BY h.ngaykcb", thangkt, namkt, tungay, denngay);
+            return DataProvider.GetTable(KhamHA + Ky + Ngay + " AND h.mabt IS NOT NULL AND NOT h.huy ORDER BY h.ngaykcb", thangkt, namkt, tungay, denngay);
         }
 
         public DataTable GetDanhSachBatThuong4(string thangkt, string namkt)
@@ -327,7 +327,7 @@ namespace DALCLS.DataAdapter
 
         public DataTable GetDanhSachSMS(DateTime ngaykcb, string thangkt, string namkt)
         {
-            return DataProvider.GetTable(KhamHA + CJoin + Ky + " AND CAST(h.ngaykcb AS date) = CAST($3 AS date) AND NOT c.dagui_sms"
+            return DataProvider.GetTable(KhamHA + CJoin + Ky + " AND CAST(h.ngaykcb AS date) = CAST($3 AS date) AND NOT c.dagui_sms AND NOT h.huy"
                 + " AND h.macls IN (SELECT macls FROM cauhinh_cls_sms WHERE sms) ORDER BY h.ngaykcb", thangkt, namkt, ngaykcb);
         }
 
@@ -372,7 +372,7 @@ namespace DALCLS.DataAdapter
 
         public DataTable GetLuotBatThuong(string thangkt, string namkt, DateTime tungay, DateTime denngay)
         {
-            return DataProvider.GetTable("SELECT h.mabt, t.tenbt, COUNT(*) AS soluot FROM pskhamha h LEFT JOIN dmbatthuong t ON t.mabt = h.mabt" + Ky + Ngay + " AND h.mabt IS NOT NULL"
+            return DataProvider.GetTable("SELECT h.mabt, t.tenbt, COUNT(*) AS soluot FROM pskhamha h LEFT JOIN dmbatthuong t ON t.mabt = h.mabt" + Ky + Ngay + " AND h.mabt IS NOT NULL AND NOT h.huy"
                 + " GROUP BY h.mabt, t.tenbt ORDER BY h.mabt", thangkt, namkt, tungay, denngay);
         }
 

@@ -12,6 +12,7 @@ namespace DALCLS.DataAdapter
 
         private const string Kham = " WHERE mabn = $1 AND makb = $2 AND ngaykcb = $3";
         private const string KetQua = "SELECT k.*, d.tencls, d.maloai FROM kqxetnghiem k LEFT JOIN dmcls d ON d.macls = k.macls";
+        private const string Mau = "SELECT 1 FROM psmauxn" + Kham + " AND laymau = $4 AND macls IN (SELECT macls FROM cauhinhthuchienxn WHERE tenmay = $5)";
         // Results between two days ($1, $2) of the period ($3/$4): loai ($5) 0 outpatients, 1 inpatients, else both; $6, where not '', the unit.
         private const string Luot = "SELECT {0}, COUNT(*) AS soluot, SUM(c.soluong * c.dongia) AS thanhtien FROM kqxetnghiem k JOIN chidinhcls c USING (mabn, makb, macls, ngaykcb)"
             + " JOIN dmcls d ON d.macls = k.macls LEFT JOIN dmloaicls l ON l.maloai = d.maloai WHERE CAST(k.ngaykcb AS date) BETWEEN CAST($1 AS date) AND CAST($2 AS date)"
@@ -52,12 +53,12 @@ namespace DALCLS.DataAdapter
         // Whether the visit has samples in the state laymau taken at the workstation.
         public bool CheckLayMau(string mabn, string makb, DateTime ngaykcb, int laymau, string tenmay)
         {
-            return Check("SELECT 1 FROM psmauxn" + Kham + " AND laymau = $4 AND tenmay = $5", mabn, makb, ngaykcb, laymau, tenmay);
+            return Check(Mau, mabn, makb, ngaykcb, laymau, tenmay);
         }
 
         public bool CheckLayMau(string mabn, string makb, DateTime ngaykcb, int laymau, string tenmay, string arrMaCLS)
         {
-            return Check("SELECT 1 FROM psmauxn" + Kham + " AND laymau = $4 AND tenmay = $5 AND macls = ANY (string_to_array($6, ','))", mabn, makb, ngaykcb, laymau, tenmay, arrMaCLS);
+            return Check(Mau + " AND macls = ANY (string_to_array($6, ','))", mabn, makb, ngaykcb, laymau, tenmay, arrMaCLS);
         }
 
         public bool CheckTH(string mabn, string makb, DateTime ngaykcb, string tenmay)
@@ -240,9 +241,11 @@ namespace DALCLS.DataAdapter
         {
             DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
             {
-                DataProvider.ExecuteNonQuery(tran, "UPDATE pskhamxn SET manv = $5, ngayxn = $6, tenmay = $7, ngaylv = $8" + Kham + " AND bschidinh = $4", objPsKhamXN.mabn,
-                    objPsKhamXN.makb, objPsKhamXN.ngaykcb, objPsKhamXN.bschidinh ?? "", objPsKhamXN.manv, objPsKhamXN.ngayxn, objPsKhamXN.tenmay, ngaylv);
-                WriteKetQua(tran, objPsKhamXN, dtDichVu);
+                if (DataProvider.ExecuteNonQuery(tran, "UPDATE pskhamxn SET manv = $5, ngayxn = $6, tenmay = $7, ngaylv = $8" + Kham + " AND bschidinh = $4", objPsKhamXN.mabn,
+                    objPsKhamXN.makb, objPsKhamXN.ngaykcb, objPsKhamXN.bschidinh ?? "", objPsKhamXN.manv, objPsKhamXN.ngayxn, objPsKhamXN.tenmay, ngaylv) > 0)
+                {
+                    WriteKetQua(tran, objPsKhamXN, dtDichVu);
+                }
             });
         }
 

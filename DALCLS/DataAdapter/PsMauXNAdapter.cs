@@ -31,8 +31,8 @@ namespace DALCLS.DataAdapter
             {
                 DataProvider.ExecuteNonQuery(transaction, "INSERT INTO hoachatxn (mabn, makb, ngaykcb, ngaylv, thangkt, namkt, makho, mahh, soluong) VALUES ($1, $2, $3, $4, $5, $6, $7, $8, $9)",
                     mabn, makb, ngaykcb, ngaylv, thangkt, namkt, row["makho"], row["mahh"], row["soluong"]);
-                if (DataProvider.ExecuteNonQuery(transaction, "UPDATE pstonkhoxn SET xuat = xuat + $5, toncuoi = toncuoi - $5 WHERE thangkt = $1 AND namkt = $2 AND makho = $3 AND mahh = $4"
-                    + " AND toncuoi >= $5", thangkt, namkt, row["makho"], row["mahh"], row["soluong"]) == 0)
+                if (DataProvider.ExecuteNonQuery(transaction, "UPDATE pstonkhoxn SET xuat = xuat + $5, toncuoi = toncuoi - $5 WHERE ctid = (SELECT ctid FROM pstonkhoxn WHERE thangkt = $1"
+                    + " AND namkt = $2 AND makho = $3 AND mahh = $4 AND toncuoi >= $5 ORDER BY handung LIMIT 1)", thangkt, namkt, row["makho"], row["mahh"], row["soluong"]) == 0)
                 {
                     throw new InvalidOperationException("Không đủ tồn kho: " + row["makho"] + " " + row["mahh"]);
                 }

@@ -50,7 +50,7 @@ namespace DALCLS.DataAdapter
         // The measurements of a cardiac ultrasound, in the order of its settings.
         public DataTable GetSieuAmTim(string mabn, string makb, DateTime ngaychidinh, string macls)
         {
-            return DataProvider.GetTable("SELECT p.*, s.thutu, s.donvi FROM psmotabenhly p JOIN cauhinhsatim s ON s.chiso = p.mamt" + PKey
+            return DataProvider.GetTable("SELECT p.*, s.thutu, s.donvi FROM psmotabenhly p JOIN (SELECT DISTINCT ON (chiso) * FROM cauhinhsatim ORDER BY chiso, loai) s ON s.chiso = p.mamt" + PKey
                 + " ORDER BY s.thutu", mabn, makb, ngaychidinh, macls);
         }
 

@@ -147,23 +147,24 @@ namespace DALCLS.DataAdapter
         // Posts the voucher sohd into the store makh of the period: a receipt (loai 1) adds to what came in, an issue to what went out; manv is logged.
         public void Insert(string sohd, string makh, string manv, string thangkt, string namkt)
         {
-            DataProvider.ExecuteNonQuery("INSERT INTO pstonkhoxn (thangkt, namkt, makho, mahh, dongia, nhap, xuat, toncuoi) SELECT $3, $4, $2, ct.mahh, MAX(ct.giaxuat),"
+            DataProvider.ExecuteNonQuery("INSERT INTO pstonkhoxn (thangkt, namkt, makho, mahh, solo, handung, dongia, nhap, xuat, toncuoi) SELECT $3, $4, $2, ct.mahh, ct.solo, ct.handung, MAX(ct.giaxuat),"
                 + " SUM(CASE WHEN c.loai = 1 THEN ct.soluong ELSE 0 END), SUM(CASE WHEN c.loai = 1 THEN 0 ELSE ct.soluong END), SUM(CASE WHEN c.loai = 1 THEN ct.soluong"
-                + " ELSE -ct.soluong END) FROM chungtu c JOIN chungtuct ct ON ct.sohd = c.sohd WHERE c.sohd = $1 GROUP BY ct.mahh ON CONFLICT (thangkt, namkt, makho, mahh)"
+                + " ELSE -ct.soluong END) FROM chungtu c JOIN chungtuct ct ON ct.sohd = c.sohd WHERE c.sohd = $1 GROUP BY ct.mahh, ct.solo, ct.handung ON CONFLICT (thangkt, namkt, makho, mahh, solo, handung)"
                 + " DO UPDATE SET nhap = pstonkhoxn.nhap + EXCLUDED.nhap, xuat = pstonkhoxn.xuat + EXCLUDED.xuat, toncuoi = pstonkhoxn.toncuoi + EXCLUDED.toncuoi",
                 sohd, makh, thangkt, namkt);
             objNhatKyAdapter.Insert(new Entity.NhatKy(manv, null, "pstonkhoxn", "Insert", sohd + " " + makh));
         }
 
-        // Writes the price, opening and counted stock of each line of dt (makho, mahh); logs the period's worth before (tongtiencu) and after.
+        // Writes the price, opening and counted stock of each line of dt (makho, mahh, solo, handung); logs the period's worth before (tongtiencu) and after.
         public void Update(DataTable dt, string thangkt, string namkt, string taikhoan, string tenmay, decimal tongtiencu)
         {
             DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
             {
                 foreach (DataRow row in dt.Rows)
                 {
-                    DataProvider.ExecuteNonQuery(tran, "UPDATE pstonkhoxn SET dongia = $5, toncuoi = toncuoi - tondau + $6, tondau = $6, thucte = $7" + Ky + " AND makho = $3 AND mahh = $4",
-                        thangkt, namkt, row["makho"], row["mahh"], row["dongia"], row["tondau"], row["thucte"]);
+                    DataProvider.ExecuteNonQuery(tran, "UPDATE pstonkhoxn SET dongia = $5, toncuoi = toncuoi - tondau + $6, tondau = $6, thucte = $7" + Ky + " AND makho = $3 AND mahh = $4"
+                        + " AND solo IS NOT DISTINCT FROM $8 AND handung IS NOT DISTINCT FROM $9", thangkt, namkt, row["makho"], row["mahh"], row["dongia"], row["tondau"], row["thucte"],
+                        row["solo"], row["handung"]);
                 }
             });
             objNhatKyAdapter.Insert(new Entity.NhatKy(taikhoan, tenmay, "pstonkhoxn", "Update", string.Format("{0}/{1}: {2} -> {3}", thangkt, namkt, tongtiencu,

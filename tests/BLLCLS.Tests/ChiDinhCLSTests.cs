@@ -39,6 +39,7 @@ namespace BLLCLS.Tests
             Assert.Equal(2, objChiDinhCLS.GetDaKham("BN-CD", "KB1", "CD-XQ", ngaykcb));
             Assert.Equal("Bình thường", objChiDinhCLS.GetBenhNhanDaKham("BN-CD", "KB1", ngaykcb, "CD-XQ").Rows[0]["ketluan_plaintext"]);
             Assert.Equal("Hai phổi sáng", DataProvider.GetScalar("SELECT noidung FROM psmotabenhly WHERE mabn = 'BN-CD'"));
+            Assert.Equal(ngaykcb, DataProvider.GetScalar("SELECT ngaycd FROM pskhamha WHERE mabn = 'BN-CD'"));
             string idpacs = objChiDinhCLS.UpdateIDPACS("BN-CD", "KB1", ngaykcb, "CD-XQ");
             Assert.StartsWith("BN-CD.", idpacs);
             Assert.Equal(idpacs, objChiDinhCLS.UpdateIDPACS("BN-CD", "KB1", ngaykcb, "CD-XQ"));

@@ -32,6 +32,9 @@ namespace BLLCLS.Tests
             Assert.True(objChungTu.CheckChuaNhan("12", "2026", "XN", "KH-CT", 2));
             Assert.Equal(1, objChungTu.NhanChungTu("MAY-CT122026001", "KH-CT", "12", "2026"));
             Assert.False(objChungTu.CheckChuaNhan("12", "2026", "XN", "KH-CT", 2));
+            objChungTu.Update(Tables.Of("mahh,soluong,giaxuat,handung,solo,mabn,makb,macls", "F-CT", 1m, 0m, "", "", "BN-CT", "KB1", "XQ1"));
+            objChungTu.PhucHoiPhim("BN-CT", "KB1", "", "XQ1", "MAY-CT122026001", "F-CT", "", 0, "", "", 1, "12", "2026", "tk-ph", "");
+            Assert.Equal(true, DataProvider.GetScalar("SELECT phuchoi FROM chungtuct WHERE mahh = 'F-CT'"));
         }
 
         [Fact]
@@ -53,6 +56,9 @@ namespace BLLCLS.Tests
             CauHinhSATim objCauHinhSATim = new CauHinhSATim();
             objCauHinhSATim.CreateData(7);
             objCauHinhSATim.CreateData(7);
+            objCauHinhSATim.CreateData(8);
+            DataProvider.ExecuteNonQuery("INSERT INTO psmotabenhly (mabn, makb, macls, ngaykcb, mamt) VALUES ('BN-ST', 'KB1', 'SA-TIM', '2026-12-01', 'FS')");
+            Assert.Single(new PsMotaBenhly().GetSieuAmTim("BN-ST", "KB1", new DateTime(2026, 12, 1), "SA-TIM").Rows);
             DataTable dt = objCauHinhSATim.GetData(7);
             dt.Rows[4]["chiso"] = "LVEF";
             objCauHinhSATim.UpdateCauHinh(dt, "tk-sat", "MAY01", "EF thành LVEF");

@@ -65,11 +65,13 @@ namespace BLLCLS.Tests
         [Fact]
         public void FiltersAVisitsResults()
         {
-            DataProvider.ExecuteNonQuery("INSERT INTO dmcls (macls, tencls, maloai) VALUES ('KQ-N1', 'Ure', 'SH'), ('KQ-N2', 'Creatinin', 'SH')");
-            DataProvider.ExecuteNonQuery("INSERT INTO kqxetnghiem (mabn, makb, macls, ngaykcb, ketqua, thangkt, namkt) VALUES ('BN-N3', 'KB1', 'KQ-N1', $1, '5.1', '12', '2026'),"
+            DataProvider.ExecuteNonQuery("INSERT INTO dmcls (macls, tencls, maloai, macha) VALUES ('KQ-N1', 'Ure', 'SH', NULL), ('KQ-N2', 'Creatinin', 'SH', 'KQ-N1')");
+            DataProvider.ExecuteNonQuery("WITH c AS (INSERT INTO chidinhcls (mabn, makb, macls, ngaykcb, madt, madv) VALUES ('BN-N3', 'KB1', 'KQ-N1', $1, 'DT-N', 'DV-N'))"
+                + " INSERT INTO kqxetnghiem (mabn, makb, macls, ngaykcb, ketqua, thangkt, namkt) VALUES ('BN-N3', 'KB1', 'KQ-N1', $1, '5.1', '12', '2026'),"
                 + " ('BN-N3', 'KB1', 'KQ-N2', $1, '80', '12', '2026')", ngaylv);
 
             Assert.Equal(2, objDmBenhNhan.GetKetQua("BN-N3", "KB1", ngaylv, "SH", "12", "2026").Rows.Count);
+            Assert.Equal(2, objDmBenhNhan.GetSoXetNghiem(ngaylv, ngaylv, "12", "2026", "SH", "DT-N", "DV-N", 0, 1).Rows.Count);
             Assert.Equal("Creatinin", Assert.Single(objDmBenhNhan.GetKetQua("BN-N3", "KB1", ngaylv, "SH", "ketqua = '80'", "12", "2026").Select())["tencls"]);
         }
     }

@@ -26,16 +26,23 @@ namespace BLLCLS.Tests
                 "PT-I", "", "", "", ngay, ngay, "", "", "NV-P1", "NV-P2", "tk-pt", "MAY01", "", id, "", "", "", "K35", "", "", "DV1", "12", "2026", "/anh/" + id, dtEkip);
         }
 
+        private void Update(string id, DataTable dtEkip)
+        {
+            DateTime ngay = new DateTime(2026, 12, 11, 8, 0, 0);
+            objPhauThuat.Update("BN-PT", "KB1", "BA1", "", ngay, ngay.AddHours(2), "K35", "", "K35", "", "PT-I", "", "", "", ngay, ngay, "", "", "MAY02", id,
+                "", "", "", "", "DV1", "12", "2026", "/anh/moi", dtEkip);
+        }
+
         [Fact]
         public void WritesASurgeryWithItsTeam()
         {
             DateTime ngay = new DateTime(2026, 12, 11, 8, 0, 0);
             Add("PT-A", ngay, Team("NV-P1", "NV-P2"));
-            objPhauThuat.Update("BN-PT", "KB1", "BA1", "", ngay, ngay.AddHours(2), "K35", "", "K35", "", "PT-I", "", "", "", ngay, ngay, "", "", "MAY02", "PT-A",
-                "", "", "", "", "DV1", "12", "2026", "/anh/moi", Team("NV-P3"));
+            Update("PT-A", Team("NV-P3"));
+            Update("PT-Z", Team("NV-P3"));
 
             Assert.Equal("/anh/moi", objPhauThuat.GetPath("PT-A"));
-            Assert.Equal("NV-P3", DataProvider.GetScalar("SELECT string_agg(manv, ',') FROM ekip WHERE id = 'PT-A'"));
+            Assert.Equal("NV-P3", DataProvider.GetScalar("SELECT string_agg(manv, ',') FROM ekip WHERE id LIKE 'PT-_'"));
 
             objPhauThuat.Remove("PT-A", "MAY02");
             Assert.Equal(0L, DataProvider.GetScalar("SELECT COUNT(*) FROM ekip WHERE id = 'PT-A'"));

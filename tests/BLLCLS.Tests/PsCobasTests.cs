@@ -50,7 +50,7 @@ namespace BLLCLS.Tests
 
             objPsCobas.Remove("BN-CX", "KB1", "S002", "2026", ngaykcb, Services("GLU", "687"));
             Assert.True(objPsCobas.Exist("BN-CX", "S002"));
-            objPsCobas.Remove("BN-CX", "KB1", "S002", "2026", ngaykcb, Services("URE", "418"));
+            objPsCobas.Remove("BN-CX", "KB-KHAC", "S002", "2026", ngaykcb, Services("URE", "418"));
             Assert.False(objPsCobas.Exist("BN-CX", "S002"));
         }
     }

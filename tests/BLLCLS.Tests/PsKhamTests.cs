@@ -21,6 +21,7 @@ namespace BLLCLS.Tests
             DataTable dtThoiGian = null;
             objPsKhamHA.Add(Tables.Of("mamt,noidung", "MT-GAN", "Gan tăng âm"), "tk-ha", "MAY-HA", "DV1", false, ngaykcb.AddHours(1), Tables.Of("manv,loai", "NV-HA", "Bác sĩ"),
                 null, "NV-HA", ref dtThoiGian);
+            objPsKhamHA.HuyKetQua("BN-HA", "KB1", "HA-SA", "Siêu âm", "tk-ha", "MAY-HA", "Lê H", ngaykcb, ngaykcb, "", "11", "2026");
 
             Assert.True(objPsKhamHA.CheckTH("BN-HA", "KB1", "HA-SA", ngaykcb));
             Assert.Equal(ngaykcb.AddHours(1), dtThoiGian.Rows[0]["ngaythuchien"]);
@@ -33,6 +34,10 @@ namespace BLLCLS.Tests
             Assert.Equal(0m, DataProvider.GetScalar("SELECT dath FROM chidinhcls WHERE mabn = 'BN-HA'"));
             Assert.Single(objPsKhamHA.GetBenhNhanHuyKetQua(ngaykcb, "DV1", "P-HA", "MAY-HA").Rows);
             Assert.Single(new PsMotaBenhly().GetMoTaHuyKetQua(ngaykcb, "DV1", "P-HA", "MAY-HA").Rows);
+            Assert.Equal(1L, DataProvider.GetScalar("SELECT COUNT(*) FROM nhatky WHERE taikhoan = 'tk-ha'"));
+            Assert.Empty(objPsKhamHA.GetLuotChanDoanCLS(ngaykcb, ngaykcb, 2, "12", "2026", "", "").Rows);
+            objPsKhamHA.Add(new DataTable(), "tk-ha", "MAY-HA", "DV1", false, ngaykcb, new DataTable(), null, "NV-HA", ref dtThoiGian);
+            Assert.True(objPsKhamHA.CheckTH("BN-HA", "KB1", "HA-SA", ngaykcb));
         }
 
         [Fact]
@@ -54,6 +59,9 @@ namespace BLLCLS.Tests
             Assert.False(objPsKhamXN.CheckKhoa("BN-XN", "KB1", ngaykcb));
             objPsKhamXN.UpdateDaKhoa("BN-XN", "KB1", "NV-XN", "BS1", ngaykcb, 1, "tk-xn", "MAY-XN", "Mai K");
             Assert.True(objPsKhamXN.CheckKhoa("BN-XN", "KB1", "NV-XN", "BS1", ngaykcb));
+            objPsKhamXN.pskhamxn.bschidinh = "BS2";
+            objPsKhamXN.Update(Tables.Of("macls,ketqua", "XN-A", "6"), ngaykcb);
+            Assert.Null(objPsKhamXN.GetXetNghiem("BN-XN", "KB1", ngaykcb, "XN-A"));
         }
 
         [Fact]
@@ -72,7 +80,8 @@ namespace BLLCLS.Tests
             });
 
             Assert.Equal(1m, DataProvider.GetScalar("SELECT toncuoi FROM pstonkhoxn WHERE mahh = 'HC-A'"));
-            Assert.Equal("M-HC", DataProvider.GetScalar("SELECT mamau FROM psmauxn WHERE mabn = 'BN-MX'"));
+            DataProvider.ExecuteNonQuery("INSERT INTO cauhinhthuchienxn (tenmay, macls) VALUES ('MAY-MX', 'XN-HC2')");
+            Assert.True(new PsKhamXN().CheckLayMau("BN-MX", "KB1", ngaykcb, 1, "MAY-MX"));
             Assert.False(objPsMauXN.CheckHoaChat("BN-MX2", "KB1", "12", "2026", ngaykcb, dichvu));
             Assert.ThrowsAny<Exception>(() => DataProvider.ExecuteTransaction(delegate(NpgsqlTransaction tran)
             {
