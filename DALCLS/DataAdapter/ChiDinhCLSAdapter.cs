@@ -382,7 +382,7 @@ namespace DALCLS.DataAdapter
                     + " loidan, mota, taikhoan_th, manv_th, mabl, maphim, soluong_phim, mabt, lanchup, noitru, thangkt, namkt, tenmay, sudungkho) = (EXCLUDED.diung,"
                     + " EXCLUDED.divat, EXCLUDED.ketluan, EXCLUDED.ketluan_plaintext, EXCLUDED.loidan, EXCLUDED.mota, EXCLUDED.taikhoan_th, EXCLUDED.manv_th, EXCLUDED.mabl,"
                     + " EXCLUDED.maphim, EXCLUDED.soluong_phim, EXCLUDED.mabt, EXCLUDED.lanchup, EXCLUDED.noitru, EXCLUDED.thangkt, EXCLUDED.namkt, EXCLUDED.tenmay,"
-                    + " EXCLUDED.sudungkho), ngaycd = COALESCE(pskhamha.ngaycd, $23)", mabn, makb, macls, ngaykcb, diung, divat, ketluan, ketluan_plaintext, loidan, mota, taikhoan_th,
+                    + " EXCLUDED.sudungkho), ngaycd = COALESCE(pskhamha.ngaycd, $23), huy = false", mabn, makb, macls, ngaykcb, diung, divat, ketluan, ketluan_plaintext, loidan, mota, taikhoan_th,
                     manv_th, mabl, maphim, soluong_phim, mabt, lanchup, noitru, thangkt, namkt, tenmay, sudungkho, ngaylv);
                 PsMotaBenhlyAdapter.Replace(tran, mabn, makb, macls, ngaykcb, dtMoTa);
             });

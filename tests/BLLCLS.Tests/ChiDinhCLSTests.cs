@@ -40,6 +40,9 @@ namespace BLLCLS.Tests
             Assert.Equal("Bình thường", objChiDinhCLS.GetBenhNhanDaKham("BN-CD", "KB1", ngaykcb, "CD-XQ").Rows[0]["ketluan_plaintext"]);
             Assert.Equal("Hai phổi sáng", DataProvider.GetScalar("SELECT noidung FROM psmotabenhly WHERE mabn = 'BN-CD'"));
             Assert.Equal(ngaykcb, DataProvider.GetScalar("SELECT ngaycd FROM pskhamha WHERE mabn = 'BN-CD'"));
+            new PsKhamHA().HuyKetQua("BN-CD", "KB1", "CD-XQ", "", "", "", "", ngaykcb, ngaykcb, "", "12", "2026");
+            Assert.Equal(1, UpdateHA("BN-CD", ngaykcb, dtMoTa, true));
+            Assert.False((bool)DataProvider.GetScalar("SELECT huy FROM pskhamha WHERE mabn = 'BN-CD'"));
             string idpacs = objChiDinhCLS.UpdateIDPACS("BN-CD", "KB1", ngaykcb, "CD-XQ");
             Assert.StartsWith("BN-CD.", idpacs);
             Assert.Equal(idpacs, objChiDinhCLS.UpdateIDPACS("BN-CD", "KB1", ngaykcb, "CD-XQ"));
