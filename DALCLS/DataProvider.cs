@@ -25,8 +25,8 @@ namespace DALCLS
         // The next code after the highest of table.column that is prefix and a number: "BT" gives BT001, then BT002.
         public static string NextCode(string table, string column, string prefix)
         {
-            return prefix + ((int)GetScalar("SELECT COALESCE(MAX(CAST(substr(" + column + ", length($1) + 1) AS integer)), 0) + 1"
-                + " FROM " + table + " WHERE " + column + " ~ ('^' || $1 || '([0-9]{3}|[1-9][0-9]{3,})$')", prefix)).ToString("000");
+            return prefix + ((int)GetScalar("SELECT COALESCE(MAX(CAST(substr(" + QuoteName(column) + ", length($1) + 1) AS integer)), 0) + 1"
+                + " FROM " + QuoteName(table) + " WHERE " + QuoteName(column) + " ~ ('^' || $1 || '([0-9]{3}|[1-9][0-9]{3,})$')", prefix)).ToString("000");
         }
 
         // A column type that a caller passes: type a plain name (letters, digits, spaces), len its length or precision ("50", "18,2"; "" for none), read as numbers.

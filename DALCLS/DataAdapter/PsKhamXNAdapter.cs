@@ -128,7 +128,7 @@ namespace DALCLS.DataAdapter
         // How many times each test was done; khonggia 1 keeps the tests without a price.
         public DataTable GetLuotXetNghiemCT(DateTime tungay, DateTime denngay, string thangkt, string namkt, int loai, string madv, int khonggia)
         {
-            return GetLuot("k.macls, d.tencls", khonggia == 1 ? " AND c.dongia = 0" : "", tungay, denngay, thangkt, namkt, loai, madv);
+            return GetLuot("k.macls, d.tencls", khonggia == 1 ? "" : " AND c.dongia <> 0", tungay, denngay, thangkt, namkt, loai, madv);
         }
 
         public DataTable GetLuotXetNghiemTH(DateTime tungay, DateTime denngay, string thangkt, string namkt, int loai, string madv)

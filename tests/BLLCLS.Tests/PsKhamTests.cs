@@ -49,6 +49,8 @@ namespace BLLCLS.Tests
             objPsKhamXN.pskhamxn = new DALCLS.Entity.PsKhamXN { mabn = "BN-XN", makb = "KB1", ngaykcb = ngaykcb, bschidinh = "BS1", manv = "NV-XN", ngayxn = ngaykcb.AddHours(2),
                 tenmay = "MAY-XN", thangkt = "12", namkt = "2026" };
             objPsKhamXN.Add(Tables.Of("macls,ketqua", "XN-A", "5.4", "XN-B", "7.0"), "BH", "S9");
+            DataProvider.ExecuteNonQuery("INSERT INTO dmcls (macls) VALUES ('XN-A')");
+            Assert.Empty(objPsKhamXN.GetLuotXetNghiemCT(ngaykcb, ngaykcb, "12", "2026", 2, "", 0).Rows);
 
             Assert.True(objPsKhamXN.CheckTH("BN-XN", "KB1", ngaykcb, "MAY-XN", "XN-B,XN-C"));
             Assert.Equal("5.4", objPsKhamXN.GetXetNghiem("BN-XN", "KB1", ngaykcb, "XN-A")["ketqua"]);
