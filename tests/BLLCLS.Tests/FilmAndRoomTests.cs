@@ -5,7 +5,7 @@ using Xunit;
 namespace BLLCLS.Tests
 {
     [Collection("Database")]
-    public class LordaVexTests
+    public class FilmAndRoomTests
     {
         [Fact]
         public void KeepsAServicesDefaultFilms()

@@ -5,7 +5,7 @@ using Xunit;
 namespace BLLCLS.Tests
 {
     [Collection("Database")]
-    public class NorrodorTests
+    public class ImageAndContractTests
     {
         [Fact]
         public void KeepsAnExamsImagesAndTheChosenOnes()
