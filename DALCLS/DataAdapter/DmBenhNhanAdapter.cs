@@ -427,8 +427,7 @@ namespace DALCLS.DataAdapter
             DataTable ketqua = DataProvider.GetTable(SoXN + KyBaoCao("k") + " AND c.noitru = $6 AND c.madt = $7 AND d.maloai = $8"
                 + " ORDER BY k.ngaykcb, k.mabn, d.stt", tungay, denngay, thangkt, namkt, bcthang, noitru, madt, maloai);
             ketqua.TableName = "ketqua";
-            DataTable benhnhan = new DataView(ketqua).ToTable("benhnhan", true, "mabn", "makb", "ngaykcb", "hoten");
-            ds.Tables.Add(benhnhan);
+            ds.Tables.Add(new DataView(ketqua).ToTable("benhnhan", true, "mabn", "makb", "ngaykcb", "hoten"));
             ds.Tables.Add(ketqua);
             return ds;
         }
